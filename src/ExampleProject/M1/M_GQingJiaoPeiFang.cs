@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+
+
+using BansheeGz.BGDatabase;
+
+public class M_GQingJiaoPeiFang : BGEntity
+{ 
+	#region Default factory.
+	
+	private static BGMetaRow _metaDefault;
+	public static BGMetaRow MetaDefault{get{return _metaDefault==null || _metaDefault.IsDeleted ?_metaDefault=BGRepo.I.GetMeta<BGMetaRow> (new BGId(5051911622973215293ul, 3440257253386629283ul)):_metaDefault;}}
+
+	private M_GQingJiaoPeiFang():base(MetaDefault){}
+	private M_GQingJiaoPeiFang(BGId id):base(MetaDefault,id){}
+	private M_GQingJiaoPeiFang(BGMetaEntity meta):base(meta){}
+	private M_GQingJiaoPeiFang(BGMetaEntity meta, BGId id):base(meta,id){}
+
+	#endregion
+
+	#region Row methods.
+
+	/// <summary>Current value of Name</summary>
+	public String f_name {get{ return _f_name[Index];} set{ _f_name[Index]=value;}}
+	/// <summary>Current value of Type</summary>
+	public String f_type {get{ return _f_type[Index];} set{ _f_type[Index]=value;}}
+	/// <summary>Current value of Lv</summary>
+	public int f_lv {get{ return _f_lv[Index];} set{ _f_lv[Index]=value;}}
+	/// <summary>Current value of PeiFangName</summary>
+	public String f_peifangname {get{ return _f_peifangname[Index];} set{ _f_peifangname[Index]=value;}}
+	/// <summary>Current value of Geted</summary>
+	public bool f_geted {get{ return _f_geted[Index];} set{ _f_geted[Index]=value;}}
+
+	#region Meta
+
+	private static BGFieldEntityName _ufle12jhs77_f_name;
+	public static BGFieldEntityName _f_name{ get{if (_ufle12jhs77_f_name==null || _ufle12jhs77_f_name.IsDeleted)_ufle12jhs77_f_name=(BGFieldEntityName) MetaDefault.GetField(new BGId(5173834246330313704ul, 8197861938980930948ul), true);return _ufle12jhs77_f_name;}}
+	
+	private static BGFieldString _ufle12jhs77_f_type;
+	public static BGFieldString _f_type{ get{if (_ufle12jhs77_f_type==null || _ufle12jhs77_f_type.IsDeleted)_ufle12jhs77_f_type=(BGFieldString) MetaDefault.GetField(new BGId(5347774416683545468ul, 12889193084740969091ul), true);return _ufle12jhs77_f_type;}}
+	
+	private static BGFieldInt _ufle12jhs77_f_lv;
+	public static BGFieldInt _f_lv{ get{if (_ufle12jhs77_f_lv==null || _ufle12jhs77_f_lv.IsDeleted)_ufle12jhs77_f_lv=(BGFieldInt) MetaDefault.GetField(new BGId(5026567586541191955ul, 9397235832210102146ul), true);return _ufle12jhs77_f_lv;}}
+	
+	private static BGFieldString _ufle12jhs77_f_peifangname;
+	public static BGFieldString _f_peifangname{ get{if (_ufle12jhs77_f_peifangname==null || _ufle12jhs77_f_peifangname.IsDeleted)_ufle12jhs77_f_peifangname=(BGFieldString) MetaDefault.GetField(new BGId(5452967276838028018ul, 13225476776796981178ul), true);return _ufle12jhs77_f_peifangname;}}
+	
+	private static BGFieldBool _ufle12jhs77_f_geted;
+	public static BGFieldBool _f_geted{ get{if (_ufle12jhs77_f_geted==null || _ufle12jhs77_f_geted.IsDeleted)_ufle12jhs77_f_geted=(BGFieldBool) MetaDefault.GetField(new BGId(5099641914777726205ul, 9367340491162661027ul), true);return _ufle12jhs77_f_geted;}}
+		
+    #endregion	
+    
+	#endregion
+
+	#region static Row methods.
+	
+	public static BGRepoEvents Events{get{ return BGRepo.I.Events;}}
+	public static int CountEntities{get{return MetaDefault.CountEntities;}}
+
+	public static M_GQingJiaoPeiFang FindEntity(Predicate<M_GQingJiaoPeiFang> filter)
+	{
+		return MetaDefault.FindEntity(entity=>filter==null || filter((M_GQingJiaoPeiFang) entity)) as M_GQingJiaoPeiFang;
+	}
+	 
+	private static readonly List<BGEntity> _find_Entities_Result=new List<BGEntity>(); 
+	public static List<M_GQingJiaoPeiFang> FindEntities(Predicate<M_GQingJiaoPeiFang> filter, List<M_GQingJiaoPeiFang> result=null, Comparison<M_GQingJiaoPeiFang> sort=null)
+	{
+		result=result ?? new List<M_GQingJiaoPeiFang>();
+		_find_Entities_Result.Clear();
+	
+		MetaDefault.FindEntities(filter==null?(Predicate<BGEntity>)null:(e => filter((M_GQingJiaoPeiFang) e)), _find_Entities_Result
+			, sort==null ? (Comparison<BGEntity>)null:(e1, e2) => sort((M_GQingJiaoPeiFang)e1, (M_GQingJiaoPeiFang)e2));
+
+		if (_find_Entities_Result.Count!=0)
+		{
+			for (int i = 0; i < _find_Entities_Result.Count; i++)
+			{
+				result.Add((M_GQingJiaoPeiFang)_find_Entities_Result[i]);
+			}
+			_find_Entities_Result.Clear();	
+		}
+		return result;
+	}
+
+
+	public static void ForEachEntity(Action<M_GQingJiaoPeiFang> action, Predicate<M_GQingJiaoPeiFang> filter=null, Comparison<M_GQingJiaoPeiFang> sort=null)
+	{
+		MetaDefault.ForEachEntity(entity => action((M_GQingJiaoPeiFang) entity), filter==null ? (Predicate<BGEntity>)null:(entity => filter((M_GQingJiaoPeiFang) entity))
+			,sort==null ? (Comparison<BGEntity>)null:(e1, e2) => sort((M_GQingJiaoPeiFang)e1, (M_GQingJiaoPeiFang)e2));
+	}
+
+	public static M_GQingJiaoPeiFang GetEntity(BGId entityId)
+	{
+		return (M_GQingJiaoPeiFang) MetaDefault.GetEntity(entityId);
+	}
+
+	public static M_GQingJiaoPeiFang GetEntity(int index)
+	{
+		return (M_GQingJiaoPeiFang) MetaDefault[index];
+	}
+
+	public static M_GQingJiaoPeiFang GetEntity(string entityName)
+	{
+		return (M_GQingJiaoPeiFang) MetaDefault.GetEntity(entityName);
+	}
+
+	public static M_GQingJiaoPeiFang NewEntity()
+	{
+		return (M_GQingJiaoPeiFang) MetaDefault.NewEntity();
+	}
+
+	#endregion
+	
+	#region factory
+	
+	private static readonly M_ZhuJue.Factory _factory0_PFS=new M_ZhuJue.Factory();
+	private static readonly M_XingNang.Factory _factory1_PFS=new M_XingNang.Factory();
+	private static readonly M_ShangBing.Factory _factory2_PFS=new M_ShangBing.Factory();
+	private static readonly M_JSWugong.Factory _factory3_PFS=new M_JSWugong.Factory();
+	private static readonly M_GWuGong.Factory _factory4_PFS=new M_GWuGong.Factory();
+	private static readonly M_GWuGongDetail.Factory _factory5_PFS=new M_GWuGongDetail.Factory();
+	private static readonly M_GItem.Factory _factory6_PFS=new M_GItem.Factory();
+	private static readonly M_GArea.Factory _factory7_PFS=new M_GArea.Factory();
+	private static readonly M_GNpc.Factory _factory8_PFS=new M_GNpc.Factory();
+	private static readonly M_GNpcJiaRuTiaoJian.Factory _factory9_PFS=new M_GNpcJiaRuTiaoJian.Factory();
+	private static readonly M_GNpcAttribute.Factory _factory10_PFS=new M_GNpcAttribute.Factory();
+	private static readonly M_GNpcWuGong.Factory _factory11_PFS=new M_GNpcWuGong.Factory();
+	private static readonly M_GNpcXieDai.Factory _factory12_PFS=new M_GNpcXieDai.Factory();
+	private static readonly M_RenWu.Factory _factory13_PFS=new M_RenWu.Factory();
+	private static readonly M_Area.Factory _factory14_PFS=new M_Area.Factory();
+	private static readonly M_QingYuan.Factory _factory15_PFS=new M_QingYuan.Factory();
+	private static readonly M_Npc.Factory _factory16_PFS=new M_Npc.Factory();
+	private static readonly M_JiGou.Factory _factory17_PFS=new M_JiGou.Factory();
+	private static readonly M_Life.Factory _factory18_PFS=new M_Life.Factory();
+	private static readonly M_GLianSuo.Factory _factory19_PFS=new M_GLianSuo.Factory();
+	private static readonly M_GShangBing.Factory _factory20_PFS=new M_GShangBing.Factory();
+	private static readonly M_PeiFang.Factory _factory21_PFS=new M_PeiFang.Factory();
+	private static readonly M_GYaoQing.Factory _factory22_PFS=new M_GYaoQing.Factory();
+	private static readonly M_JiaoXue.Factory _factory23_PFS=new M_JiaoXue.Factory();
+	private static readonly M_CaiJi.Factory _factory24_PFS=new M_CaiJi.Factory();
+	private static readonly M_AttackArea.Factory _factory25_PFS=new M_AttackArea.Factory();
+	private static readonly M_Xing.Factory _factory26_PFS=new M_Xing.Factory();
+	private static readonly M_Ming.Factory _factory27_PFS=new M_Ming.Factory();
+	private static readonly M_ChuanShou.Factory _factory28_PFS=new M_ChuanShou.Factory();
+	private static readonly M_Shop.Factory _factory29_PFS=new M_Shop.Factory();
+	private static readonly M_GWeiLi.Factory _factory30_PFS=new M_GWeiLi.Factory();
+	private static readonly M_GQingJiaoPeiFang.Factory _factory31_PFS=new M_GQingJiaoPeiFang.Factory();
+	private static readonly M_MingZi.Factory _factory32_PFS=new M_MingZi.Factory();
+	private static readonly M_TouXiang.Factory _factory33_PFS=new M_TouXiang.Factory();
+	private static readonly M_JingMai.Factory _factory34_PFS=new M_JingMai.Factory();
+	private static readonly M_GNPCWuGongType.Factory _factory35_PFS=new M_GNPCWuGongType.Factory();
+	private static readonly M_MuBiao.Factory _factory36_PFS=new M_MuBiao.Factory();
+	private static readonly M_ChengHao.Factory _factory37_PFS=new M_ChengHao.Factory();
+	private static readonly M_NpcGongLi.Factory _factory38_PFS=new M_NpcGongLi.Factory();
+	private static readonly M_XiaKeDao.Factory _factory39_PFS=new M_XiaKeDao.Factory();
+	private static readonly M_MenPaiInfo.Factory _factory40_PFS=new M_MenPaiInfo.Factory();
+	private static readonly M_Ads.Factory _factory41_PFS=new M_Ads.Factory();
+	private static readonly M_QYTemp.Factory _factory42_PFS=new M_QYTemp.Factory();
+	private static readonly M_GCdKey.Factory _factory43_PFS=new M_GCdKey.Factory();
+
+	public class Factory:EntityFactory
+	{
+		#region EntityFactory Members
+
+		public BGEntity NewEntity(BGMetaEntity meta){ return new M_GQingJiaoPeiFang(meta); } 
+		public BGEntity NewEntity(BGMetaEntity meta, BGId id){ return new M_GQingJiaoPeiFang(meta, id); }
+
+		#endregion
+	}
+	#endregion
+}

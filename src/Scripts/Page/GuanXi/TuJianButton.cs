@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TuJianButton : MonoBehaviour
+{
+    public string liansuoname;
+
+    public void select(bool isOn)
+    {
+        if (isOn)
+        {
+            SendMessageUpwards("showLiansuoInfo", liansuoname);
+        }
+    }
+}
