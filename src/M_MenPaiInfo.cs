@@ -3,8 +3,8 @@ using BansheeGz.BGDatabase;
 using System;
 using System.Linq.Expressions;
 
-public enum FangZhen {神门阵=0,沧澜阵=1,合欢阵=2,玄武阵=3,天衍阵=4,贞元阵=5,阴阳阵=6,血手阵=7,庚金阵=8}
-public enum MenPaiTuFa {不触发=0,高手无视上限1层=1,高手无视上限2层=2,气海全满并获得3层临时真诚=3,气海全满并获得3层临时无暇=4,气海全满并获得3层临时乾坤=5,气海全满并获得3层临时复明=6,必定触发暴击=7}
+public enum FangZhen {无=0,战2凝1=1,生2凝1=2,凝2战1生1=3,战3凝1=4,生3凝1=5,战2生2凝2=6,扩大规模=7}
+public enum MenPaiTuFa {正常=0,上升=1,下降=2}
 
 
 public class M_MenPaiInfo : BGEntity

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 
 public class QM_CaiJi:Quest
 {
@@ -57,7 +56,7 @@ public class QM_CaiJi:Quest
 	}
 	public bool NextYear(){
 		_renwu=M_RenWu.FindEntity(delegate(M_RenWu entity){return entity.f_name.Equals(_renwu.f_name);});
-		M_ZhuJue player = M_ZhuJue.GetEntity();
+		M_ZhuJue player = M_ZhuJue.GetEntity(0);
 		int reward=Mathf.RoundToInt(_renwu.f_rewardvalue/3);
 		reward = Mathf.Min (player.f_gongxian, reward);
 		if (reward > 0) {
@@ -74,7 +73,7 @@ public class QM_CaiJi:Quest
 		return true;
 	}
 	public static string getRenWu(){
-		M_ZhuJue player = M_ZhuJue.GetEntity();
+		M_ZhuJue player = M_ZhuJue.GetEntity(0);
 		ItemType[] types = new ItemType[]{
 			ItemType.矿石,
 			ItemType.草药,
@@ -119,7 +118,7 @@ public class QM_CaiJi:Quest
 	}
 	private static M_GItem _item{ set; get; }
 	public void Create(QuestInfo questInfo,QuestDialogueInfo info){
-		M_ZhuJue player = M_ZhuJue.GetEntity ();
+		M_ZhuJue player = M_ZhuJue.GetEntity (0);
 		int amount=16;
 		switch (_item.f_rare) {
 		case ItemRare.一阶:
@@ -174,7 +173,7 @@ public class QM_CaiJi:Quest
 	public void ReceiveMsg(QuestMsg msg,QuestDialogueInfo info)
 	{
 		_renwu=M_RenWu.FindEntity(delegate(M_RenWu entity){return entity.f_name.Equals(_renwu.f_name);});
-		M_ZhuJue player = M_ZhuJue.GetEntity ();
+		M_ZhuJue player = M_ZhuJue.GetEntity (0);
 		M_GItem item = M_GItem.FindEntity (delegate(M_GItem entity) {
 			return entity.f_name.Equals (_renwu.f_missiontarget);
 		});
@@ -254,7 +253,7 @@ public class QM_CaiJi:Quest
 		}
 	}
 	private static int getCaijilv(ItemType type){
-		M_ZhuJue player = M_ZhuJue.GetEntity ();
+		M_ZhuJue player = M_ZhuJue.GetEntity (0);
 		int[] tiaojians=new int[]{2,5,8,12,16,20};
 		List<M_Npc> teammates = M_Npc.FindEntities (delegate(M_Npc entity) {
 			return entity.f_isteammate;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 
 public class QM_ChengZhiEBa:Quest
 {
@@ -40,7 +39,7 @@ public class QM_ChengZhiEBa:Quest
 				}
 			}
 		}else if(npc.f_name.Equals(_renwu.f_missiontarget)){
-			M_ZhuJue player = M_ZhuJue.GetEntity ();
+			M_ZhuJue player = M_ZhuJue.GetEntity (0);
 			info.variables["mission_step"]=_renwu.f_step;
 			if (player.f_sex.Equals (Sex.男)) {
 				info.variables["chenghu"]= player.f_xing + "大哥";
@@ -51,7 +50,7 @@ public class QM_ChengZhiEBa:Quest
 		}
 	}
 	public void Create(QuestInfo questInfo,QuestDialogueInfo info){
-		M_ZhuJue player = M_ZhuJue.GetEntity ();
+		M_ZhuJue player = M_ZhuJue.GetEntity (0);
 		Vector2Int gongli = new Vector2Int (7500, 15000);
 		int reward = 120;
 		int rnd = 0;
@@ -121,7 +120,7 @@ public class QM_ChengZhiEBa:Quest
 	}
 	public bool NextYear(){
 		_renwu=M_RenWu.FindEntity(delegate(M_RenWu entity){return entity.f_name.Equals(_renwu.f_name);});
-		M_ZhuJue player = M_ZhuJue.GetEntity ();
+		M_ZhuJue player = M_ZhuJue.GetEntity (0);
 		M_Npc target = M_Npc.FindEntity (delegate(M_Npc entity) {
 			return entity.f_name.Equals (_renwu.f_missiontarget);
 		});
@@ -148,7 +147,7 @@ public class QM_ChengZhiEBa:Quest
 	public void ReceiveMsg(QuestMsg msg,QuestDialogueInfo info)
 	{
 		_renwu=M_RenWu.FindEntity(delegate(M_RenWu entity){return entity.f_name.Equals(_renwu.f_name);});
-		M_ZhuJue player = M_ZhuJue.GetEntity ();
+		M_ZhuJue player = M_ZhuJue.GetEntity (0);
 		M_Npc target = M_Npc.FindEntity (delegate(M_Npc entity) {
 			return entity.f_name.Equals (_renwu.f_missiontarget);
 		});

@@ -500,7 +500,7 @@ public class BattleContent : MonoBehaviour
         attackArea.gameObject.SetActive(true);
         QiZi qiZi = getQiZi(jueSe.ID);
         float time = 0.1f;
-        if (zhaoShi.slashFX >= BattleSlashFX.火球术)
+        if (zhaoShi.slashFX >= SlashFXType.火球术)
         {
             time = 0.7f;
         }

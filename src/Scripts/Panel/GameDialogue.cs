@@ -1827,7 +1827,7 @@ public class GameDialogue : MonoBehaviour
 
     public void choseMenPai(string menpai)
     {
-        MenPai tempMenPai = EnumExtensions.ToEnum<MenPai>(menpai);
+        MenPai tempMenPai = menpai.ToEnum<MenPai>();
         bool canjiaru = true;
         string fujiainfo = "";
         M_ZhuJue zhujue = M_ZhuJue.GetEntity(0);

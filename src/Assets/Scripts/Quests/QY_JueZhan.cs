@@ -220,7 +220,7 @@ public class QY_JueZhan:Quest
             
             M_GItem item = M_GItem.FindEntity(entity => entity.f_name.Equals(this._renwu.f_rewarditem));
 
-            item.AddToXingNang("ZhuJue");
+            item.AddToXingNang("ZhuJue", 1);
             GameResult.Append("获得了 「"+item.f_chnname+"」",ResultType.GOOD);
 
             //把情缘置为已完成

@@ -165,7 +165,7 @@ public class Ads : MonoBehaviour
                         DB.Save();
                         GameResult.Begin();
                         GameResult.Append("获得了「" + gItem.f_chnname + "」", ResultType.GOOD);
-                        WuGongPage.YiWangConfirm();
+                        WuGongPage.YiWangConfirm(true);
                         break;
                     case AdsType.丹药:
                         gItem = M_GItem.FindEntity(entity => entity.f_name.Equals("十全大补丸"));
@@ -219,7 +219,7 @@ public class Ads : MonoBehaviour
                     LoadScene.Load(Scene.BattleScene);
                     break;
                 case AdsType.洗髓丹:
-                    WuGongPage.YiWangConfirm();
+                    WuGongPage.YiWangConfirm(false);
                     break;
                 case AdsType.和解:
                     GameDialogue.HeJieAdsBack(false);
@@ -312,7 +312,7 @@ public class Ads : MonoBehaviour
                     LoadScene.Load(Scene.BattleScene);
                     break;
                 case AdsType.洗髓丹:
-                    WuGongPage.YiWangConfirm();
+                    WuGongPage.YiWangConfirm(false);
                     break;
             }
         }

@@ -1,4 +1,3 @@
-using BaGuaLu.DataTable;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExcelData;
 using UnityEngine.UI;
 
 public class ShangBingLabel : MonoBehaviour

@@ -1,4 +1,3 @@
-using ExcelData;
 using UnityEngine;
 
 public class StartQuestion

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ExcelData;
 
 public class ZhuangBei : MonoBehaviour
 {

@@ -1,14 +1,10 @@
 using BansheeGz.BGDatabase;
-using DarkTonic.MasterAudio;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins;
 using DG.Tweening.Plugins.Core;
 using DG.Tweening.Plugins.Core.PathCore;
 using DG.Tweening.Plugins.Options;
-using Game;
-using PrefsKeys;
-using Spine.Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -204,7 +200,7 @@ public class NPCGongLiTest : MonoBehaviour
             wugongnames.Add(neigong.f_name);
         gWugongs = M_GNPCWuGongType.FindEntities(
             e => e.f_type.Equals(entity.f_wugongtype) && !wugongnames.Contains(e.f_wugongname),
-            (x, y) =>
+            null, (x, y) =>
             {
                 var wugongx = M_GWuGong.FindEntity(e => e.f_name.Equals(x.f_wugongname));
                 var wugongy = M_GWuGong.FindEntity(e => e.f_name.Equals(y.f_wugongname));
@@ -226,7 +222,7 @@ public class NPCGongLiTest : MonoBehaviour
             {
                 var wuGong = M_GWuGong.FindEntity(e => e.f_name.Equals(gWugong.f_wugongname));
                 var weilis = M_GWeiLi.FindEntities(e => e.f_rare.Equals(wuGong.f_rare) && e.f_npcshuxing.CompareTo(avg) <= 0
-                , (x, y) => y.f_lv - x.f_lv);
+                , null, (x, y) => y.f_lv - x.f_lv);
                 if (weilis.Count > 0)
                 {
                     var jsTongGongs = M_JSWugong.NewEntity();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BaGuaLu.DataTable;
 
 public class ZhaoShiAttackArea
 {

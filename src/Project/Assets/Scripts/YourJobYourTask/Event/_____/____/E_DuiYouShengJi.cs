@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
-using GameMap;
-using GameDialogueSystem;
 
 public class E_DuiYouShengJi : EventClass
 {
@@ -218,7 +216,7 @@ public class E_DuiYouShengJi : EventClass
                         return e.f_type == _Npc.f_wugongtype && 
                         !wugongnames.Contains(e.f_wugongname);
                     },
-                    (x,y)=>
+                    null, (x,y)=>
                     {
                         M_GWuGong xwugong = M_GWuGong.FindEntity(e =>
                         {
@@ -253,7 +251,7 @@ public class E_DuiYouShengJi : EventClass
                         {
                             return e.f_rare.Equals(wuGong.f_rare) && e.f_npcshuxing.CompareTo(avg) <= 0;
                         },
-                        (x,y)=>
+                        null, (x,y)=>
                         {
                             return y.f_lv - x.f_lv;
                         });

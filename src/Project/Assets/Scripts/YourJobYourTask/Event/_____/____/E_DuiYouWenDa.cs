@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
-using GameMap;
-using GameDialogueSystem;
 
 public class E_DuiYouWenDa : EventClass
 {
