@@ -1,9 +1,10 @@
 // Scenes/BattleScene: BattleLayer (the battle's controller) with its pieces as children, so the
-// pieces' SendMessageUpwards reach it: BattleContent (the ground, its chess-piece and portrait
+// pieces' SendMessageUpwards reach it: BattleContent (the board, its chess-piece and portrait
 // prefabs), BattleSkills (the move buttons), BattleEffect, BattleResult (hidden until the end);
-// DialogPage for the battle's dialogues.
+// DialogPage for the battle's dialogues. Recipe: the battle helper's notes (BattleLayer's callers).
 using System;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 static class BattleScene
@@ -11,15 +12,37 @@ static class BattleScene
     public static void Create()
     {
         var layer = Build.Make<BattleLayer>(null);
-        layer.battleContent.chessPrefab = Build.Prefab<QiZi>().gameObject;
-        layer.battleContent.headPrefab = Build.Prefab<TouXiangKuang>().gameObject;
-        layer.battleSkills.zhaoShiPrafab = Build.Prefab<ZhaoShiButton>().gameObject;
+        var content = layer.battleContent;
+        content.chessPrefab = Build.Prefab<QiZi>().gameObject;
+        content.headPrefab = Build.Prefab<TouXiangKuang>().gameObject;
+        Press(content.chexiao_button, content.cheXiao);
+        Press(content.skip_button, layer.zhuJueSkip);
+        content.cancel_drag.SetActive(false);
+        content.cancel_drag_light.SetActive(false);
+
+        var skills = layer.battleSkills;
+        skills.zhaoShiPrafab = Build.Prefab<ZhaoShiButton>().gameObject;
+        Press(skills.button_pre, skills.previousZhaoShi);
+        Press(skills.button_next, skills.nextZhaoShi);
+
+        //挥砍特效在火球术之前，之后是大招
         var effect = layer.battleEffect;
         effect.hurtTextPrefabs = Engine.Prefab(() => new GameObject("hurtText", typeof(Text)));
         effect.hitFXPrefabs = Prefabs("hitFX", Math.Max(48, Enum.GetValues(typeof(FXType)).Length));
-        layer.battleResult.gameObject.SetActive(false);
+        effect.slashFXPrefabs = Prefabs("slashFX", (int)SlashFXType.火球术);
+        effect.daZhaoPrefabs = Prefabs("daZhao", Enum.GetValues(typeof(SlashFXType)).Length - (int)SlashFXType.火球术);
+        effect.zhaoShiName.transform.parent.gameObject.SetActive(false);
+        effect.blackBack.gameObject.SetActive(false);
+
+        var result = layer.battleResult;
+        Press(result.ads_button, result.playAds);
+        Press(Build.Node(result.transform, "confirm"), layer.exitBattle);
+        result.gameObject.SetActive(false);
         Build.Make<DialogPage>(null);
     }
+
+    /// <summary>A button wired in the scene to `call`.</summary>
+    static void Press(GameObject go, UnityAction call) => go.AddComponent<Button>().onClick.AddListener(call);
 
     static GameObject[] Prefabs(string name, int count)
     {

@@ -2,7 +2,6 @@
 // prefabs, GameWindow with its window prefabs, GameMiddle, Top, GameDialogue, GameOption, LoadScene),
 // the Dialogue Manager object whose scripts the conversations call (GameDialogue, QuestDialogue),
 // GameQuest (loads the open quests), GameBattle (applies a battle's result on return) and BackButton.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,7 +26,11 @@ static class MainScene
         page.MuBiao_preafab = Build.Prefab<MuBiaoPage>().gameObject;
         Build.Prefab<XingNang>().wuqi.isWeapon = true;
 
-        Build.Make<GameWindow>(null);
+        //结局窗口的文字在windowNode里，7.5秒后才显示
+        var over = Build.Make<GameWindow>(null).gameoverPrefab;
+        foreach (var text in new Component[] { over.nameLabel, over.detailLabel, over.pointText })
+            text.transform.parent.SetParent(over.windowNode.transform, false);
+        over.windowNode.SetActive(false);
         var middle = Build.Make<GameMiddle>(null);
         middle.BackButton.SetActive(false);
         middle.JiYaoNode.SetActive(false);
@@ -39,7 +42,10 @@ static class MainScene
         dialogue.gameObject.AddComponent<Canvas>();
         dialogue.gameObject.AddComponent<DialogueCanvas>();
 
-        Build.Make<GameOption>(null).node.SetActive(false);
+        var option = Build.Make<GameOption>(null);
+        foreach (var field in new Component[] { option.bgmText, option.seText, option.cdkeyField })
+            field.transform.parent.SetParent(option.node.transform, false);
+        option.node.SetActive(false);
         Build.Make<LoadScene>(null).loading.SetActive(false);
         Build.Make<BackButton>(null);
     }

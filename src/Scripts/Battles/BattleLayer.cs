@@ -62,11 +62,10 @@ public class BattleLayer : MonoBehaviour, IBattleJueSeCall
 
         _zhuJue = new BattleJueSe(param.zhuJue, id++, BattleJueSeType.ZhuJue, this);
         _jueSes.Add(_zhuJue);
-        var duiYou = param.duiYou != null ? param.duiYou : new JueSe[0];
-        _duiYous = new BattleJueSe[duiYou.Length];
-        for (int i = 0; i < duiYou.Length; i++)
+        _duiYous = new BattleJueSe[param.duiYou.Length];
+        for (int i = 0; i < param.duiYou.Length; i++)
         {
-            _duiYous[i] = new BattleJueSe(duiYou[i], id++, BattleJueSeType.DuiYou, this);
+            _duiYous[i] = new BattleJueSe(param.duiYou[i], id++, BattleJueSeType.DuiYou, this);
             _jueSes.Add(_duiYous[i]);
         }
         _duiShous = new BattleJueSe[param.duiShou.Length];
@@ -180,7 +179,7 @@ public class BattleLayer : MonoBehaviour, IBattleJueSeCall
         battleContent.setAttackArea(zhaoShi);
     }
 
-    //移动完，在新位置显示招式范围（未选招式时用第一个，即基础招式）
+    //移动完，在新位置显示招式范围（未选招式时用排在第一的；用不了时用基础招式）
     public void zhujueDragFinish()
     {
         if (!_isZhuJueRound)
@@ -190,6 +189,10 @@ public class BattleLayer : MonoBehaviour, IBattleJueSeCall
         if (_zhZhaoShi == null)
         {
             battleSkills.selectZhaoShi(0);
+            if (_zhZhaoShi == null)
+            {
+                selectZhaoShiFin(_zhuJue.zhaoshi[0]);
+            }
         }
         else
         {
