@@ -5,8 +5,8 @@
 //   {"name": "M_ZhuJue", "id": "A_B", "fields": [{"name", "id", "type": "BGFieldInt"|..., "enum": "MenPai"}],
 //    "rows": [{"f_name": "...", ...}]}
 // Enum cells hold member names. A table's rows are made by its M_* class's nested Factory, found by
-// the table name in the loaded assemblies. A save is the same list with "name", "id" and "rows"
-// (each row also carries its "_id").
+// the table name in the loaded assemblies. A missing cell holds the field's default (0, false, "", null,
+// the enum's 0). A save is the same list with "name", "id" and "rows" (each row also carries its "_id").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -90,7 +90,11 @@ namespace BansheeGz.BGDatabase
                 foreach (var entity in meta.Entities)
                 {
                     var row = new JObject { [RowIdKey] = entity.Id.ToString() };
-                    foreach (var field in meta.Fields) row[field.Name] = field.ToJson(entity.Values[field.Position]);
+                    foreach (var field in meta.Fields)
+                    {
+                        var value = entity.Values[field.Position];
+                        if (!Equals(value, field.DefaultValue)) row[field.Name] = field.ToJson(value);
+                    }
                     rows.Add(row);
                 }
                 tables.Add(new JObject { ["name"] = meta.Name, ["id"] = meta.Id.ToString(), ["rows"] = rows });
