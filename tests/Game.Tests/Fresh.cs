@@ -22,6 +22,12 @@ public abstract class Fresh : IDisposable
         Directory.CreateDirectory(saveDir);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", saveDir);
         Console.SetOut(output);
+        Restart();
+    }
+
+    /// <summary>What closing the program and starting it again leaves: the save folder only.</summary>
+    protected void Restart()
+    {
         UnityEngine.Engine.Reset();
         BGRepo.I.Addons.Get<BGAddonSaveLoad>().Load(new byte[0]);
         DialogueLua.Variables.Clear();
