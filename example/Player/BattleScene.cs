@@ -13,10 +13,18 @@ static class BattleScene
     {
         var layer = Build.Make<BattleLayer>(null);
         var content = layer.battleContent;
-        content.chessPrefab = Build.Prefab<QiZi>().gameObject;
+        var chess = Build.Prefab<QiZi>();
+        Array.Resize(ref chess.hurtClips, Enum.GetValues(typeof(BingQiType)).Length);
+        Label(chess.shine, "◎");
+        //血条和血量跟着hp节点（init时放到hps_node下）
+        chess.hpBar.parent.SetParent(chess.hp, false);
+        chess.hpText.transform.parent.SetParent(chess.hp, false);
+        content.chessPrefab = chess.gameObject;
         content.headPrefab = Build.Prefab<TouXiangKuang>().gameObject;
         Press(content.chexiao_button, content.cheXiao);
         Press(content.skip_button, layer.zhuJueSkip);
+        Label(content.chexiao_button, "撤销");
+        Label(content.skip_button, "跳过");
         content.cancel_drag.SetActive(false);
         content.cancel_drag_light.SetActive(false);
 
@@ -36,13 +44,18 @@ static class BattleScene
 
         var result = layer.battleResult;
         Press(result.ads_button, result.playAds);
-        Press(Build.Node(result.transform, "confirm"), layer.exitBattle);
+        var confirm = Build.Node(result.transform, "confirm");
+        Press(confirm, layer.exitBattle);
+        Label(confirm, "确定");
         result.gameObject.SetActive(false);
         Build.Make<DialogPage>(null);
     }
 
     /// <summary>A button wired in the scene to `call`.</summary>
     static void Press(GameObject go, UnityAction call) => go.AddComponent<Button>().onClick.AddListener(call);
+
+    /// <summary>What the button or mark shows (its art, as text).</summary>
+    static void Label(GameObject go, string text) => go.AddComponent<Text>().text = text;
 
     static GameObject[] Prefabs(string name, int count)
     {

@@ -69,6 +69,8 @@ static class Build
             case TutorBattlePoint _: go.AddComponent<Animation>(); break;
             case ButtonEvent _: go.AddComponent<Button>(); go.AddComponent<Image>(); go.AddComponent<AudioSource>(); break;
         }
+        //滚动列表里的格子
+        if (c is Item || c is MuBiaoOption || c is ChengHaoToggle) go.AddComponent<ScrollItem>();
     }
 
     /// <summary>Fills the script's empty public fields of object types (values stay as the code set them).</summary>
@@ -104,7 +106,8 @@ static class Build
         var holder = Node(owner.transform, name);
         //文本放在自己的按钮里
         if (name == "buttonlabel" || name == "ButtonText" || name == "liansuoContent") holder.AddComponent<Button>();
-        if (t == typeof(GameObject)) return Node(holder.transform, name);
+        //按钮节点带着自己的按钮
+        if (t == typeof(GameObject)) return Node(holder.transform, name, name.EndsWith("Button") ? new[] { typeof(Button) } : Type.EmptyTypes);
         if (typeof(Transform).IsAssignableFrom(t)) return Node(holder.transform, name, typeof(Image)).transform;
         if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Component).Assembly)
             return making.Contains(t) ? null : Make(t, holder.transform, name);

@@ -12,6 +12,11 @@ static class MainScene
     {
         Build.Make<GameQuest>(null);
         Build.Make<GameBattle>(null);
+        //GamePage的Awake会恢复地区页并与NPC对话，对话框要先醒来
+        var dialogue = Build.Make<GameDialogue>(null, "Dialogue Manager");
+        dialogue.gameObject.AddComponent<QuestDialogue>();
+        dialogue.gameObject.AddComponent<Canvas>();
+        dialogue.gameObject.AddComponent<DialogueCanvas>();
 
         var page = Build.Make<GamePage>(null);
         page.JiYao_Prefab = Build.Prefab<JiYaoPage>().gameObject;
@@ -25,22 +30,30 @@ static class MainScene
         page.Huodong_preafab = Build.Prefab<HuoDongPage>().gameObject;
         page.MuBiao_preafab = Build.Prefab<MuBiaoPage>().gameObject;
         Build.Prefab<XingNang>().wuqi.isWeapon = true;
+        //装备栏的名称和属性在内容节点里，空栏、卸下时一起隐去
+        foreach (var slot in new[] { Build.Prefab<XingNang>().wuqi, Build.Prefab<XingNang>().fangju })
+        {
+            foreach (var text in new Component[] { slot.nameLabel, slot.zhuShuXing, slot.fujia[0], slot.fujia[1], slot.fujia[2] })
+                text.transform.parent.SetParent(slot.neirong.transform, false);
+            slot.neirong.SetActive(false);
+        }
 
         //结局窗口的文字在windowNode里，7.5秒后才显示
         var over = Build.Make<GameWindow>(null).gameoverPrefab;
         foreach (var text in new Component[] { over.nameLabel, over.detailLabel, over.pointText })
             text.transform.parent.SetParent(over.windowNode.transform, false);
         over.windowNode.SetActive(false);
+        //送礼窗口的页签同属一组
+        var songLi = Build.Prefab<SongLiWindow>().toggleButton;
+        songLi.setGroup(songLi.transform.parent.gameObject.AddComponent<ToggleGroup>());
+        //武功详情：修炼、遗忘按钮和入手方法，用到时才显示
+        var wuGong = Build.Prefab<WuGongDetailWindow>();
+        foreach (var node in new[] { wuGong.xiulianButton, wuGong.yiwangButton, wuGong.hint, wuGong.tujiannode }) node.SetActive(false);
         var middle = Build.Make<GameMiddle>(null);
         middle.BackButton.SetActive(false);
         middle.JiYaoNode.SetActive(false);
         middle.nextyearnode.SetActive(false);
         Build.Make<Top>(null);
-
-        var dialogue = Build.Make<GameDialogue>(null, "Dialogue Manager");
-        dialogue.gameObject.AddComponent<QuestDialogue>();
-        dialogue.gameObject.AddComponent<Canvas>();
-        dialogue.gameObject.AddComponent<DialogueCanvas>();
 
         var option = Build.Make<GameOption>(null);
         foreach (var field in new Component[] { option.bgmText, option.seText, option.cdkeyField })

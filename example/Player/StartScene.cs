@@ -11,12 +11,17 @@ static class StartScene
         Build.Make<GameResult>(null).back.gameObject.SetActive(false);
         Build.Make<Ads>(null).Loading.SetActive(false);
         var tutor = Build.Node(null, "GameTutor", typeof(Canvas)).AddComponent<GameTutor>();
-        tutor.LianGong = Pages(3, Teacher.郭教头);
-        tutor.XingNang = Pages(4, Teacher.郭教头);
-        tutor.MenPaiRenWu = Pages(2, Teacher.掌门);
+        //一页一步：页数是引导里调用 GameTutor.Next() 的步数
+        //练功：活动、练功、属性、返回、练武、武功、修炼、关闭
+        tutor.LianGong = Pages(8, Teacher.郭教头);
+        //行囊：行囊、武器、装备、防具、装备、消耗品、秘笈、使用
+        tutor.XingNang = Pages(8, Teacher.郭教头);
+        //门派任务：门派、杂务、回话、门派奖励
+        tutor.MenPaiRenWu = Pages(4, Teacher.掌门);
         tutor.ZhanDou = Pages(1, Teacher.郭教头);
         tutor.DuiYou = Pages(1, Teacher.掌门);
-        tutor.ZhuanQian = Pages(1, Teacher.唐寅);
+        //赚钱：活动、委托
+        tutor.ZhuanQian = Pages(2, Teacher.唐寅);
 
         var layer = Build.Make<StartLayer>(null);
         var page = layer.chuangJianPage.AddComponent<ChuangJianPage>();

@@ -33,6 +33,7 @@ public abstract class Fresh : IDisposable
         DialogueLua.Variables.Clear();
         DialogueManager.StopConversation();
         GameQuest.Reset();
+        GamePage.Reset();
     }
 
     /// <summary>What the game printed so far.</summary>

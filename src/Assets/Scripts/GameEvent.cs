@@ -106,7 +106,7 @@ public class GameEvent
     {
         DB.LoadBackUp();
         EventResult.Cancel();
-        GameQuest.ReceiveMsg(new QuestMsg("EventResult"));
+        GameQuest.ReceiveMsg(new QuestMsg("消除负面"));
 
         ReceiveMsg(new EventMsg("结束"));
 

@@ -7,10 +7,12 @@ public class E_ShengChanDaoJu : EventClass
     M_PeiFang _PeiFang;
     M_XingNang _XingNang;
     int _Qty;
+    static ItemType _WuQiType;
 
     new public static int GetPercent() { // 获取percent
         int per = 0;
         M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+        _WuQiType = new E_ShengChanDaoJu().GetZhuJueWuQiType();
 
         ItemRare rareMin = ItemRare.一阶;
         ItemRare rareMax = ItemRare.一阶;
@@ -40,7 +42,7 @@ public class E_ShengChanDaoJu : EventClass
         }
         List<M_PeiFang> pList = M_PeiFang.FindEntities((Predicate<M_PeiFang>)((M_PeiFang entity) =>
                 {
-                    if (entity.f_chanwutype.Equals(ItemType.剑)
+                    if (entity.f_chanwutype.Equals(_WuQiType)
                         || entity.f_chanwutype.Equals(ItemType.防具))
                         if (entity.f_chanwurare.CompareTo(rareMin) >= 0 && entity.f_chanwurare.CompareTo(rareMax) <= 0)
                             if (entity.f_isbasic)
@@ -97,7 +99,7 @@ public class E_ShengChanDaoJu : EventClass
                 rareMax = ItemRare.五阶;
                 break;
         }
-        ItemType wuqiType = GetZhuJueWuQiType();
+        ItemType wuqiType = _WuQiType;
         List<M_PeiFang> pList = M_PeiFang.FindEntities((Predicate<M_PeiFang>)((M_PeiFang entity) =>
                 {
                     if (entity.f_chanwutype.Equals(wuqiType)

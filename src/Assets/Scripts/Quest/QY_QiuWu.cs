@@ -56,6 +56,7 @@ public class QY_QiuWu : Quest
         renWu.f_rewarditem = qingyuan.f_reward;
         renWu.f_rewardvalue = 1;
         renWu.f_step = 1;
+        renWu.f_intparam1 = 1;
         renWu.f_strparam2 = qingyuan.f_name;
         DB.Save();
         _renwu = renWu;

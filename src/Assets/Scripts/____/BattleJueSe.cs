@@ -439,7 +439,7 @@ public class BattleJueSe
         if (re.damageType.Equals(DamageType.Normal))
         {
             defender.hp = defender.hp - re.Damage;
-            if (defender.hp < 0)
+            if (defender.hp <= 0)
             {
                 defender.hp = 0;
                 defender.isDead = true;

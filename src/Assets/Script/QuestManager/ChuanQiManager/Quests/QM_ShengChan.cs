@@ -115,7 +115,7 @@ public class QM_ShengChan : Quest {
                     return false;
                 });
                 break;
-            case ShengChanType.炼丹: 
+            case ShengChanType.裁缝: 
                 peiFangs = M_PeiFang.FindEntities(entity=>{
                     if(entity.f_needlv <= lv){
                         if(entity.f_chanwurare.CompareTo(maxRare) <= 0){
@@ -127,7 +127,7 @@ public class QM_ShengChan : Quest {
                     return false;
                 });
                 break;
-            case ShengChanType.裁缝: 
+            case ShengChanType.炼丹: 
                 peiFangs = M_PeiFang.FindEntities(entity=>{
                     if(entity.f_needlv <= lv){
                         if(entity.f_chanwurare.CompareTo(maxRare) <= 0){
