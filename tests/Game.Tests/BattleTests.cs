@@ -50,7 +50,7 @@ public abstract class Battles : Fresh
     /// <summary>Past the ad offer that may come before a battle (declined).</summary>
     protected void DeclineAd()
     {
-        if (DialogueManager.CurrentConversation == "AD") Play("call GameDialogue.NoAds");
+        while (Engine.CurrentScene != "Scenes/BattleScene" && DialogueManager.CurrentConversation == "AD") Play("call GameDialogue.NoAds");
         Assert.Equal("Scenes/BattleScene", Engine.CurrentScene);
     }
 }
@@ -78,7 +78,9 @@ public class BattleTests : Battles
         Assert.Equal("Scenes/MainScene", Engine.CurrentScene);
         Assert.Equal(50, tang.f_qinmidu);
         Assert.True(tang.f_hasqiecuo);
-        Assert.Equal(9, M_ZhuJue.GetEntity(0).f_xingdongli);
+        var hero = M_ZhuJue.GetEntity(0);
+        Assert.Equal(9, hero.f_xingdongli);
+        Assert.True(hero.f_quanzhang > 0 && hero.f_mingsheng > 0);
         Assert.Equal("QieCuo", DialogueManager.CurrentConversation);
         Assert.True(DialogueLua.GetVariable("iswin").AsBool);
     }

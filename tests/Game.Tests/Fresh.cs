@@ -34,6 +34,9 @@ public abstract class Fresh : IDisposable
         DialogueManager.StopConversation();
         GameQuest.Reset();
         GamePage.Reset();
+        ScenesParam.battleInfo = null;
+        ScenesParam.battleParams = null;
+        ScenesParam.startInfo = null;
     }
 
     /// <summary>What the game printed so far.</summary>
