@@ -22,6 +22,7 @@ public abstract class Fresh : IDisposable
         Directory.CreateDirectory(saveDir);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", saveDir);
         Console.SetOut(output);
+        UnityEngine.Random.InitState(1);   // repeatable runs
         Restart();
     }
 
