@@ -1049,7 +1049,7 @@ public class ZhuJue : MonoBehaviour
                         bool noChange = true;
                         if (wq.f_rare.CompareTo(entity.f_dengji.GetZhuangBeiRare()) < 0)
                         {
-                            list = M_XingNang.FindEntities(e => shopnames.Contains(e.f_juesename) && e.f_type.Equals(entity.f_bingqitype) &&
+                            list = M_XingNang.FindEntities(e => shopnames.Contains(e.f_juesename) && e.f_type.Equals(entity.f_bingqitype.GetItemType()) &&
                                 e.f_rare.Equals(entity.f_dengji.GetZhuangBeiRare()));
                             if (list.Count > 0)
                             {
