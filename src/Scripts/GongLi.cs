@@ -6,7 +6,7 @@ using UnityEngine;
 /// 每招伤害 = 膂力 × (0.35 + 0.05 × 招式品阶) + (兵器伤害 + 招式平均威力) × (1 + 精通 / 100)
 /// 出手速度 = 7 + 身法 / 200
 /// 血量 = 3 × 体魄 + 内功血量 + 防具血量
-/// 受伤比例 = 1 - (700 + 4 × 根骨) / 10000
+/// 受伤比例 = 1 - (700 + 4 × 根骨) / 10000（速度、血量、受伤比例和招式都取自BattleJueSe）
 /// </summary>
 public static class GongLi
 {
@@ -46,34 +46,18 @@ public static class GongLi
 
     static int Count(JueSe jueSe)
     {
-        BingQiType bingQi = jueSe.wuQi.bingQi;
+        //战斗里的数值：血量、速度、防御，以及满真气时会用的最强招式
+        BattleJueSe battleJueSe = new BattleJueSe(jueSe, 0, BattleJueSeType.ZhuJue, null);
+        battleJueSe.zhenqi = battleJueSe.maxzhenqi;
+        ZhaoShi zhaoShi = battleJueSe.getAIZhaoShi();
 
-        //最大真气，招式消耗不能超过它（同BattleJueSe）
-        int maxZhenQi = 4 + Mathf.FloorToInt(jueSe.neiGong / 15);
-
-        //基础招式
-        WuGongRare rare = WuGongRare.基础;
-        float weiLi = new ZhaoShi(bingQi).AveWeiLi;
-        int hpNeiGong = 0;
-        foreach (WuGong wuGong in jueSe.wuGongs)
-        {
-            if (wuGong.hasZhaoShi)
-            {
-                if (wuGong.bingQi == bingQi && wuGong.cost <= maxZhenQi && wuGong.avgWeili > weiLi)
-                {
-                    weiLi = wuGong.avgWeili;
-                    rare = wuGong.rare;
-                }
-            }
-            else if (wuGong.hp > hpNeiGong)
-            {
-                hpNeiGong = wuGong.hp;
-            }
-        }
-
+        //精通（同BattleJueSe.attack）
         int jingTong;
-        switch (bingQi)
+        switch (zhaoShi.bingQi)
         {
+            case BingQiType.拳:
+                jingTong = jueSe.quanZhang;
+                break;
             case BingQiType.刀:
             case BingQiType.剑:
                 jingTong = jueSe.daoJian;
@@ -86,15 +70,13 @@ public static class GongLi
                 jingTong = jueSe.anQi;
                 break;
             default:
-                jingTong = jueSe.quanZhang;
+                jingTong = jueSe.neiGong;
                 break;
         }
 
-        float shangHai = jueSe.lvLi * (0.35f + 0.05f * (int)rare) + (jueSe.wuQi.shangHai + weiLi) * (1 + jingTong / 100f);
-        float suDu = 7f + jueSe.shenFa / 200f;
-        float xueLiang = 3 * jueSe.tiPo + hpNeiGong + jueSe.fangJu.xueLiang;
-        float shouShang = Mathf.Max(0.1f, 1 - (700 + 4f * jueSe.jinGu) / 10000f);
+        float shangHai = jueSe.lvLi * (0.35f + 0.05f * (int)zhaoShi.rare) + (jueSe.wuQi.shangHai + zhaoShi.AveWeiLi) * (1 + jingTong / 100f);
+        float shouShang = Mathf.Max(0.1f, battleJueSe.getDefence(1));
 
-        return Mathf.RoundToInt(shangHai * suDu * xueLiang / shouShang / BiLi);
+        return Mathf.RoundToInt(shangHai * battleJueSe.spd * battleJueSe.maxhp / shouShang / BiLi);
     }
 }

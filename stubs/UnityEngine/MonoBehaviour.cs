@@ -94,7 +94,6 @@ namespace UnityEngine
     /// allowSceneActivation is true, then the next frame loads the scene and it is done.</summary>
     public class AsyncOperation
     {
-        internal string scene;
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;

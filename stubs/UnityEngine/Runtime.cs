@@ -13,7 +13,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
     }
@@ -74,21 +73,19 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Material(Shader shader) { this.shader = shader; name = shader?.name; }
-        public Shader shader { get; set; }
+        public Material(Shader shader) { name = shader?.name; }
     }
 
     /// <summary>A data file shipped in the Resources folder next to the assemblies.</summary>
     public class TextAsset : Object
     {
-        public byte[] bytes { get; private set; }
-        public string text => System.Text.Encoding.UTF8.GetString(bytes);
+        public string text { get; private set; }
 
         internal static TextAsset Read(string path)
         {
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
             var file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
-            return file == null ? null : new TextAsset { name = Path.GetFileName(path), bytes = File.ReadAllBytes(file) };
+            return file == null ? null : new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
         }
     }
 

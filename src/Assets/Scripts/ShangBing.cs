@@ -110,11 +110,6 @@ public static class ShangBing
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
 
         List<ShangBingBuWei> free = GetFreeBuWei();
-        if (free.Count == 0)
-        {
-            foreach (ShangBingBuWei b in Enum.GetValues(typeof(ShangBingBuWei)))
-                free.Add(b);
-        }
         ShangBingBuWei buWei = free[UnityEngine.Random.Range(0, free.Count)];
         ShangBingType type = UnityEngine.Random.Range(0, 2) == 0 ? ShangBingType.外伤 : ShangBingType.内伤;
         int roll = UnityEngine.Random.Range(0, 100);

@@ -123,7 +123,7 @@ public class AttackArea : MonoBehaviour
     }
 
     //returns the angle between two vectors
-    static float VectorAngle(Vector2 from, Vector2 to)
+    public static float VectorAngle(Vector2 from, Vector2 to)
     {
         Vector3 cross = Vector3.Cross(from, to);
         float angle = Vector2.Angle(from, to);

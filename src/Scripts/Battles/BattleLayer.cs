@@ -280,7 +280,7 @@ public class BattleLayer : MonoBehaviour, IBattleJueSeCall
                 target.targetID = d.ID;
                 target.isMainTarget = d == mainTarget;
                 target.distance = Vector2.Distance(point, d.pos);
-                target.yourAngles = VectorAngle(new Vector2(d.pos.x - point.x, d.pos.y - point.y), new Vector2(1, 0));
+                target.yourAngles = AttackArea.VectorAngle(new Vector2(d.pos.x - point.x, d.pos.y - point.y), new Vector2(1, 0));
                 target.HitAngles = getHitAngles(point, d);
                 target.isHit = zhaoShi.isHit(point, d.pos, jueSe);
                 aIPoint.targets.Add(target);
@@ -305,20 +305,13 @@ public class BattleLayer : MonoBehaviour, IBattleJueSeCall
     //从p打向jueSe时，与jueSe朝向的夹角（0正面，180背面）
     float getHitAngles(Vector3 p, BattleJueSe jueSe)
     {
-        var value = VectorAngle(new Vector2(p.x - jueSe.pos.x, p.y - jueSe.pos.y), new Vector2(1, 0));
+        var value = AttackArea.VectorAngle(new Vector2(p.x - jueSe.pos.x, p.y - jueSe.pos.y), new Vector2(1, 0));
         value = Mathf.Abs(value - jueSe.rotaion.z) % 360f;
         if (value > 180f)
         {
             value = 360f - value;
         }
         return value;
-    }
-
-    float VectorAngle(Vector2 from, Vector2 to)
-    {
-        Vector3 cross = Vector3.Cross(from, to);
-        float angle = Vector2.Angle(from, to);
-        return cross.z > 0 ? -angle : angle;
     }
 
     List<BattleJueSe> getDuiShou(BattleJueSe jueSe)
