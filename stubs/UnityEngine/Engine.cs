@@ -30,6 +30,8 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         internal static readonly List<Timed> invokes = new List<Timed>();
+        /// <summary>Work from outside the game (the Android bridge's answers), run at the start of the next frame.</summary>
+        internal static readonly List<Action> nextFrame = new List<Action>();
         internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         internal static int building, assetDepth;
         /// <summary>DOTween's update (frame time), run after the coroutines.</summary>
@@ -86,6 +88,9 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = deltaTime;
             Time.time = (float)(now += deltaTime);
+            var outside = nextFrame.ToArray();
+            nextFrame.Clear();
+            foreach (var a in outside) a();
 
             var bs = roots.ToArray().SelectMany(Life.Behaviours).ToList();
             foreach (var b in bs)
@@ -118,7 +123,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var go in roots.ToArray()) Object.DestroyImmediate(go);
-            roots.Clear(); routines.Clear(); invokes.Clear(); destroyQueue.Clear();
+            roots.Clear(); routines.Clear(); invokes.Clear(); nextFrame.Clear(); destroyQueue.Clear();
             scenes.Clear(); prefabBuilders.Clear(); prefabs.Clear();
             Resources.loaded.Clear();
             pendingScene = null; pendingAsync = null; CurrentScene = null;

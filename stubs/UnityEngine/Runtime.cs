@@ -2,7 +2,8 @@
 // Application (persistentDataPath from UNITY_PERSISTENT_DATA_PATH, default ./persistent), Input (no
 // device: nothing is ever pressed), Camera.main (a placeholder camera mapping screen points one to one),
 // Canvas, Resources.Load, art placeholders (Sprite, Material, Shader, AudioClip), TextAsset,
-// AudioSource, Animation, AndroidJavaClass/Object (inert: there is no Java here) and the Preserve attribute.
+// AudioSource, Animation, AndroidJavaClass/Object (no Java here; the ad service's stand-in answers "playAD"
+// with no reward, see AndroidJavaObject.Call) and the Preserve attribute.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -150,9 +151,13 @@ namespace UnityEngine
         readonly string className;
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
+        /// <summary>No Java here. The ad service's stand-in has no videos: it answers each "playAD" a frame
+        /// later as the Android side answers the game, with a message to the Ads object's ReturnInfo, and
+        /// that answer is never the reward. Other calls reach nothing.</summary>
         public void Call(string methodName, params object[] args)
         {
-            // no Java here: the call reaches nothing
+            if (methodName == "playAD")
+                Engine.nextFrame.Add(() => Engine.roots.FirstOrDefault(go => go && go.name == "Ads")?.SendMessage("ReturnInfo", "视频播放失败"));
         }
 
         /// <summary>A Java object field comes back as an inert AndroidJavaObject, anything else as default.</summary>

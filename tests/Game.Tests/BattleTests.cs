@@ -50,7 +50,7 @@ public abstract class Battles : Fresh
     /// <summary>Past the ad offer that may come before a battle (declined).</summary>
     protected void DeclineAd()
     {
-        while (Engine.CurrentScene != "Scenes/BattleScene" && DialogueManager.CurrentConversation == "AD") Play("call GameDialogue.NoAds");
+        if (DialogueManager.CurrentConversation == "AD") Play("call GameDialogue.NoAds");   // declined, it does not come back
         Assert.Equal("Scenes/BattleScene", Engine.CurrentScene);
     }
 }

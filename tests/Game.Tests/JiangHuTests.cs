@@ -129,7 +129,9 @@ public class JiangHuTests : Fresh
         Assert.True(Lua("canteachduanzao").AsBool);
         Play("lua qijiaojineng 锻造", "call GameDialogue.ConfiemQingJiao");
         Assert.Equal(1, Hero.f_duanzao);
-        Assert.NotNull(Bag("青钢剑"));
+        Assert.Null(Bag("青钢剑"));
+        Play("call Top.showZhuJue", "call ZhuJue.showXingNang", "call XingNang.showxiaohaopin true", "call Item[青钢剑图纸].selectItem", "call ItemDetailWindow.shiyong");
+        Assert.True(M_PeiFang.GetEntity("青钢剑").f_islearned);   // the scroll teaches the recipe
         int lvli = Hero.f_lvli;
         Play("call GameDialogue.ConfirmTuPo");
         Assert.Equal(lvli + 15, Hero.f_lvli);

@@ -70,12 +70,23 @@ public class OptionTests : Fresh
         var hero = M_ZhuJue.GetEntity(0);
         Play("call Top.AdGold");
         Assert.Equal("AD", DialogueManager.CurrentConversation);
-        Play("call GameDialogue.PlayAds", "tick 5");
+        Play("call GameDialogue.PlayAds", "tick 5");   // the ad service's stand-in answers: no reward
         Assert.Equal(500, hero.f_gold);
         Assert.False(Ads.OK);
-        Play("call Ads.ReturnInfo 给用户发放奖励");
-        Assert.Equal(500 + DiWei.记名弟子.GetAdsGold(), hero.f_gold);
+        Assert.False(Engine.SceneObjects.Single(go => go.name == "Ads").GetComponent<Ads>().Loading.activeSelf);
         Assert.Equal(1, M_Ads.GetEntity("ads_银两").f_value);
+        Assert.Null(M_Ads.FindEntity(x => x.f_iscurrent));
+        Play("call Top.AdGold");
+        Reward();
+        Assert.Equal(500 + DiWei.记名弟子.GetAdsGold(), hero.f_gold);
+        Assert.Equal(2, M_Ads.GetEntity("ads_银两").f_value);
+    }
+
+    /// <summary>Plays the offered ad and answers it with the reward at once, before the stand-in's answer.</summary>
+    void Reward()
+    {
+        Program.Command("call GameDialogue.PlayAds");
+        Play("call Ads.ReturnInfo 给用户发放奖励");
     }
 
     [Fact]
@@ -87,7 +98,10 @@ public class OptionTests : Fresh
         Play("call Top.AdGold", "call GameDialogue.NoAds");
         Assert.Null(M_Ads.FindEntity(x => x.f_iscurrent));
         for (int i = 0; i < 3; i++)
-            Play("call Top.AdGold", "call GameDialogue.PlayAds", "call Ads.ReturnInfo 给用户发放奖励");
+        {
+            Play("call Top.AdGold");
+            Reward();
+        }
         DialogueManager.StopConversation();
         Play("call Top.AdGold");
         Assert.Null(DialogueManager.CurrentConversation);

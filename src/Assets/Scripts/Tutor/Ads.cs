@@ -216,7 +216,7 @@ public class Ads : MonoBehaviour
             switch(ads.f_type)
             {
                 case AdsType.真气:
-                    LoadScene.Load(Scene.BattleScene);
+                    LoadScene.Load(Scene.BattleScene, false);
                     break;
                 case AdsType.洗髓丹:
                     WuGongPage.YiWangConfirm(false);
@@ -309,7 +309,7 @@ public class Ads : MonoBehaviour
             switch(ads.f_type)
             {
                 case AdsType.真气:
-                    LoadScene.Load(Scene.BattleScene);
+                    LoadScene.Load(Scene.BattleScene, false);
                     break;
                 case AdsType.洗髓丹:
                     WuGongPage.YiWangConfirm(false);

@@ -143,6 +143,7 @@ public class StartLayer : MonoBehaviour
 			zhuJue.f_maxxingdongli += entity.f_xingdongli;
 			zhuJue.f_xingdongli += entity.f_xingdongli;
 		}, (M_JingMai entity) => entity.f_ischongxue, null);
+		GameResult.Begin();
 		GongLi.Count(zhuJue);
 		ScenesParam.startInfo = null;
 		SceneManager.LoadScene("Scenes/MainScene");
