@@ -51,6 +51,9 @@ static class MainScene
         foreach (var node in new[] { wuGong.xiulianButton, wuGong.yiwangButton, wuGong.hint, wuGong.tujiannode }) node.SetActive(false);
         var middle = Build.Make<GameMiddle>(null);
         middle.BackButton.SetActive(false);
+        //纪要的滚动区和条目都在JiYaoNode里，收起时一起隐去
+        middle.ScrollNode.SetParent(middle.JiYaoNode.transform, false);
+        middle.JiYaoContent.SetParent(middle.ScrollNode, false);
         middle.JiYaoNode.SetActive(false);
         middle.nextyearnode.SetActive(false);
         Build.Make<Top>(null);

@@ -16,6 +16,7 @@ public class QuestTests : Fresh
         Play("call GameMiddle.ShowHideJiYao");
         var rows = Engine.SceneObjects.SelectMany(r => r.GetComponentsInChildren<JiYaoOption2>()).Select(o => o.titleLabel.text).Where(t => t.Length > 0).ToArray();
         Play("call GameMiddle.ShowHideJiYao");
+        Assert.Empty(Engine.SceneObjects.SelectMany(r => r.GetComponentsInChildren<JiYaoOption2>()));   // closed, none shows
         return rows;
     }
 
