@@ -18,7 +18,14 @@ static class StartScene
         tutor.XingNang = Pages(8, Teacher.郭教头);
         //门派任务：门派、杂务、回话、门派奖励
         tutor.MenPaiRenWu = Pages(4, Teacher.掌门);
-        tutor.ZhanDou = Pages(1, Teacher.郭教头);
+        //战斗（唐寅演示）：每页一个指针，代玩家拖动——移动、把招式范围拖进取消区、瞄准对手；
+        //指针放在其动画的终点，动画放完即松手
+        tutor.ZhanDou = new[]
+        {
+            PointerPage(BattleTutorPointType.位置, new Vector3(0, -50, 0)),
+            PointerPage(BattleTutorPointType.攻击范围, new Vector3(0, -726, 0)),
+            PointerPage(BattleTutorPointType.攻击范围, new Vector3(0, 150, 0)),
+        };
         tutor.DuiYou = Pages(1, Teacher.掌门);
         //赚钱：活动、委托
         tutor.ZhuanQian = Pages(2, Teacher.唐寅);
@@ -46,5 +53,17 @@ static class StartScene
         var pages = new TutorPage[count];
         for (int i = 0; i < count; i++) pages[i] = page;
         return pages;
+    }
+
+    /// <summary>A battle tutorial page (唐寅) holding a pointer that drags from its start to `end`.</summary>
+    static TutorPage PointerPage(BattleTutorPointType type, Vector3 end)
+    {
+        var page = Engine.Prefab(() => Build.Make<TutorPage>(null, "TutorPage_" + type).gameObject).GetComponent<TutorPage>();
+        page.teacher = Teacher.唐寅;
+        var point = Engine.Prefab(() => Build.Make<TutorBattlePoint>(page.transform).gameObject).GetComponent<TutorBattlePoint>();
+        point.type = type;
+        point.hasBeginDrag = point.hasEndDrag = point.isStopDestory = true;
+        point.transform.localPosition = end;
+        return page;
     }
 }

@@ -35,6 +35,23 @@ public class OptionTests : Fresh
     }
 
     [Fact]
+    public void TheDemoBattleIsPlayedByTheBattleTutorialsPointersAndHandsBack()
+    {
+        NewHero();
+        Play("call QuestDialogue.CreateZhuXianQuest 1", "set M_ZhuJue[0].f_old 18", "set M_ZhuJue[0].f_menpai 少林寺",
+             "call GameMiddle.nextyearclick", "tick 2", "call QuestDialogue.EventMessage 战斗教学演示开始", "tick 3");
+        bool heroTurn() => Engine.SceneObjects.SelectMany(r => r.GetComponentsInChildren<BattleContent>()).Single().skip_button.activeSelf;
+        Assert.True(GameTutor.isShowing());   // the hero's first turn: the move pointer has dragged him
+        Play("call TutorPage.Next", "tick 1");
+        Assert.True(heroTurn());              // aimed into the cancel zone: no move went out
+        Play("call TutorPage.Next", "tick 1");
+        Assert.False(heroTurn());             // aimed at the foe: the move went out
+        Play("call TutorPage.Next");
+        Assert.Equal("Scenes/MainScene", Engine.CurrentScene);
+        Assert.Equal(2, DialogueLua.GetVariable("tutor_step").AsInt);
+    }
+
+    [Fact]
     public void TheOptionsTurnMusicAndSoundOffAndStartANewGame()
     {
         NewHero();

@@ -153,6 +153,11 @@ public class BattleLayer : MonoBehaviour, IBattleJueSeCall
         battleContent.zhujueAction(_zhuJue);
         battleSkills.zhuJueAction(_zhuJue);
         battleContent.skip_button.SetActive(true);
+        //战斗教学演示：主角第一次行动时开始战斗引导，引导页上的指针代为拖动
+        if (ScenesParam.battleParams.isTutor && !GameTutor.isShowing())
+        {
+            GameTutor.StartTutor(TutorListen.战斗);
+        }
     }
 
     //撤销后重新操作
