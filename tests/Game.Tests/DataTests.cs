@@ -11,6 +11,7 @@ public class DataTests : Fresh
         Assert.NotEqual(0, npc.f_wuqingid);
         Assert.NotNull(M_XingNang.FindEntity(e => e.f_zhuangbeiid == npc.f_wuqingid && e.f_juesename == npc.f_name));
         Assert.True(npc.f_gongli > 0);
+        Assert.True(M_Npc.GetEntity("郭教头").f_gongli > 0);   // a 教头 joins the team: his power shows there
     }
 
     [Fact]
