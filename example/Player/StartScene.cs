@@ -58,8 +58,7 @@ static class StartScene
     /// <summary>A battle tutorial page (唐寅) holding a pointer that drags from its start to `end`.</summary>
     static TutorPage PointerPage(BattleTutorPointType type, Vector3 end)
     {
-        var page = Engine.Prefab(() => Build.Make<TutorPage>(null, "TutorPage_" + type).gameObject).GetComponent<TutorPage>();
-        page.teacher = Teacher.唐寅;
+        var page = Pages(1, Teacher.唐寅)[0];
         var point = Engine.Prefab(() => Build.Make<TutorBattlePoint>(page.transform).gameObject).GetComponent<TutorBattlePoint>();
         point.type = type;
         point.hasBeginDrag = point.hasEndDrag = point.isStopDestory = true;
