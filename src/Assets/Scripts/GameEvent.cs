@@ -78,7 +78,7 @@ public class GameEvent
                     args.Add(eventList[i].ToString());
                 data.f_event_list = args;
 
-                return true;
+                return !_currentEvent.isFinish;
             }
             data.f_event_percent += 30;
         }

@@ -75,6 +75,12 @@ public class E_TiaoZhan : EventClass
             return false;
         });
 
+        if (chlist.Count == 0)
+        {
+            _Npc.Delete(true);
+            isFinish = true;
+            return;
+        }
         _ChengHao = chlist[UnityEngine.Random.Range(0, chlist.Count)];
 
         /**
