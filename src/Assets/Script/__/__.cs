@@ -791,7 +791,7 @@ public class ZhuJue : MonoBehaviour
                                     xiuwei += gWeiLi.f_npcxiuwei;
                                 }
                             }
-                            else if (wuGong.f_name.Equals(wqWugong.f_name) || wuGong.f_name.Equals(nggWugong.f_name))
+                            else if ((wqWugong != null && wuGong.f_name.Equals(wqWugong.f_name)) || (nggWugong != null && wuGong.f_name.Equals(nggWugong.f_name)))
                             {
                                 M_JSWugong wugong = M_JSWugong.NewEntity();
                                 wugong.f_name = ID.create().ToString();
@@ -956,6 +956,10 @@ public class ZhuJue : MonoBehaviour
                                         random.Add(i);
                                     }
                                 }
+                                if (random.Count == 0)
+                                {
+                                    random.Add(UnityEngine.Random.Range(0, shops.Count));
+                                }
                                 M_Shop shop = shops[random[UnityEngine.Random.Range(0, random.Count)]];
                                 type = shop.f_type;
                                 rare = shop.f_rare;
@@ -1014,6 +1018,10 @@ public class ZhuJue : MonoBehaviour
                                     {
                                         random.Add(i);
                                     }
+                                }
+                                if (random.Count == 0)
+                                {
+                                    random.Add(UnityEngine.Random.Range(0, shops.Count));
                                 }
                                 M_Shop shop = shops[random[UnityEngine.Random.Range(0, random.Count)]];
 
