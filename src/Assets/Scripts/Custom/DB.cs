@@ -86,7 +86,8 @@ public static class DB {
         }
         else
         {
-            InitDB();
+            if (!File.Exists(FilePath))
+                InitDB();
             DebugMessage("Loading is skipped cause no save file found at " + path);
         }
     }
