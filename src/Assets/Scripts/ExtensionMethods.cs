@@ -883,11 +883,8 @@ public static class ExtensionMethods
         while (b.Count < count)
         {
             int index = (int)UnityEngine.Random.Range(0, a.Count);
-            if (!b.Contains(a[index]))
-            {
-                b.Add(a[index]);
-                a.Remove(a[index]);
-            }
+            b.Add(a[index]);
+            a.RemoveAt(index);
         }
 
         return b;
