@@ -113,7 +113,7 @@ public class E_JiaoXun : EventClass {
                             }
                             else
                             {
-                                caozuo[i].f_juesename = "ZhuJue";
+                                caozuo[i].Delete();
 
                                 EventResult.Append("失去了「" + item.f_chnname + "」", ResultType.BAD);
                             }
