@@ -167,6 +167,14 @@ public class E_KaoQiYi : EventClass
             }
         }
 
+        if (chances.Count == 0)
+        {
+            foreach (var gshop in listGShop)
+            {
+                chances.Add(gshop.f_daojuname);
+            }
+        }
+
         var itemname = chances[Random.Range(0, chances.Count)];
         _GItem = M_GItem.FindEntity(entity => entity.f_name.Equals(itemname));
 
