@@ -221,6 +221,9 @@ public class E_KaoWuXue : EventClass
             }
         }
 
+        if (chances.Count == 0)
+            foreach (var gshop in listGShop) chances.Add(gshop.f_daojuname);
+
         var itemname = chances[Random.Range(0, chances.Count)];
         var itemData = M_GItem.FindEntity(entity => entity.f_name.Equals(itemname));
 
