@@ -364,7 +364,7 @@ public class QY_JueZhan:Quest
                 {
                     xiuweicount += weili.f_npcxiuwei;
                 }
-            }else if(wuGong.f_name.Equals(wugongListMax.f_name) || wuGong.f_name.Equals(wugongNeiGongMax.f_name)) {
+            }else if((wugongListMax != null && wuGong.f_name.Equals(wugongListMax.f_name)) || (wugongNeiGongMax != null && wuGong.f_name.Equals(wugongNeiGongMax.f_name))) {
                 M_JSWugong jsWugong = M_JSWugong.NewEntity();
                 jsWugong.f_name = ID.create().ToString();
                 jsWugong.f_juesename = entity.f_name;
