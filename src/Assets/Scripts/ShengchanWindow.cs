@@ -329,7 +329,7 @@ public class ShengchanWindow : MonoBehaviour
                 randomFujiaCount = randomFujiaCount - fujiaCount;
                 if (randomFujiaCount > 0)
                 {
-                    for (var index1 = 0; index1 < randomFujiaCount; index1++)
+                    for (var index1 = 0; index1 < randomFujiaCount && allValueList.Count > 0; index1++)
                     {
                         int randomIndex = UnityEngine.Random.Range(0, allValueList.Count);
                         if (allValueList[randomIndex].Equals("lvli"))
