@@ -107,7 +107,7 @@ public class SongLiWindow : MonoBehaviour
         toggleButton.init(0, gItem.f_chnname);
         toggleButton.GetComponent<Toggle>().isOn = true;
         itemnode.removeAllChildren();
-        var xingnangEntities = M_XingNang.FindEntities(entity => entity.f_juesename.Equals("ZhuJue") && !entity.f_iseuipped && entity.f_daojuname.Equals(gItem.f_name));
+        var xingnangEntities = M_XingNang.FindEntities(entity => entity.f_juesename.Equals("ZhuJue") && !entity.f_iseuipped && entity.f_daojuname.Equals(gItem.f_name) && entity.f_qty >= peiFang.f_chanwuqty);
         for (int j = 0; j < xingnangEntities.Count; j++)
         {
             var item = Instantiate(itemPrefabs, itemnode);
