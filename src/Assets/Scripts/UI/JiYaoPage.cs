@@ -430,7 +430,7 @@ public class JiYaoPage: MonoBehaviour {
         } else if (zhuJue.f_menpai.Equals(MenPai.逍遥派) || zhuJue.f_menpai.Equals(MenPai.古墓派)) {
             if (zhuJue.f_xiayi > 50) {
                 mianbi = Mathf.Min(zhuJue.f_maxxingdongli, Mathf.CeilToInt((zhuJue.f_xiayi - 50) / 20f));
-                zhuJue.f_xiayi += mianbi * 20;
+                zhuJue.f_xiayi -= mianbi * 20;
                 zhuJue.f_xingdongli -= mianbi;
             } else if (zhuJue.f_xiayi < -50) {
                 mianbi = Mathf.Min(zhuJue.f_maxxingdongli, Mathf.CeilToInt((-50 - zhuJue.f_xiayi) / 20f));
@@ -439,7 +439,7 @@ public class JiYaoPage: MonoBehaviour {
             }
         } else if ((zhuJue.f_menpai.Equals(MenPai.日月神教) || zhuJue.f_menpai.Equals(MenPai.五毒教)) && zhuJue.f_xiayi > 0) {
             mianbi = Mathf.Min(zhuJue.f_maxxingdongli, Mathf.CeilToInt(zhuJue.f_xiayi / 20f));
-            zhuJue.f_xiayi += mianbi * 20;
+            zhuJue.f_xiayi -= mianbi * 20;
             zhuJue.f_xingdongli -= mianbi;
         }
 
