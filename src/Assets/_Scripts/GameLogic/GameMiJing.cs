@@ -359,7 +359,7 @@ public class GameMiJing
 
         if (suixingGuWu > 0)
         {
-            for (int i = 0; i < suixingGuWu; i++)
+            for (int i = 0; i < suixingGuWu && souxingNames.Count > 0; i++)
             {
                 int rr = Random.Range(0, souxingNames.Count);
                 if (souxingNames[rr].Equals("lvli"))
@@ -525,7 +525,7 @@ public class GameMiJing
             else
             {
 
-                if (wuGong.f_name.Equals(wqWG.f_name) || wuGong.f_name.Equals(neigongWG.f_name))
+                if ((wqWG != null && wuGong.f_name.Equals(wqWG.f_name)) || (neigongWG != null && wuGong.f_name.Equals(neigongWG.f_name)))
                 {
                     //添加
                     var newEntity = M_JSWugong.NewEntity();
