@@ -30,6 +30,11 @@ public class E_ShiYao : EventClass
                                 }
                     return false;
                 }));
+        if (listExpr1.Count == 0)
+        {
+            isFinish = true;
+            return;
+        }
         M_Npc npc = listExpr1[UnityEngine.Random.Range(0, listExpr1.Count)];
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_ShiYao";
