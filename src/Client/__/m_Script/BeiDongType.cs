@@ -163,7 +163,7 @@ public class Passive
                 break;
             case BeiDongType.灵动:
                 jueSe.moveRange *= 1 + lianSuo.f_value1 / 100f;
-                jueSe.delayRate *= (100 - passive.Value) / 100f;
+                jueSe.delayRate *= (100 - lianSuo.f_value2) / 100f;
                 break;
             case BeiDongType.御气:
                 foreach (ZhaoShi item in jueSe.zhaoshi)
