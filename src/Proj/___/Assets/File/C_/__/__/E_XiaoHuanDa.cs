@@ -42,6 +42,11 @@ public class E_XiaoHuanDa : EventClass
                 gIs.Add(gI);
             }
         }
+        if (gIs.Count == 0)
+        {
+            isFinish = true;
+            return;
+        }
         _GItem = gIs[UnityEngine.Random.Range(0, gIs.Count)];
         _Qty = Mathf.Min(_XingNang.f_qty, Mathf.RoundToInt(_GItem.f_ccost / wuPin1.f_ccost));
 
