@@ -11,7 +11,7 @@ public class E_ZengYao : EventClass
     {
         int p = 0;
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        if (M_ShangBing.CountEntities > 0 && zhuJue.f_xiayi > 0)
+        if (M_ShangBing.CountEntities > 0 && zhuJue.f_xiayi > 0 && M_Npc.FindEntities(entity => entity.f_type.Equals(JueSeType.普通) && !string.IsNullOrEmpty(entity.f_area) && entity.f_xiayi > 0 && entity.f_qinmidu >= 0 && !entity.f_menpai.Equals(zhuJue.f_menpai)).Count > 0)
         {
             p = Mathf.RoundToInt(zhuJue.f_xiayi * zhuJue.f_mingsheng / 100f);
         }
