@@ -81,9 +81,9 @@ public class QM_CaiJi:Quest
 		};
 		int index = 0;
 		if (player.f_menpai.Equals (MenPai.少林寺)) {
-			index=UnityEngine.Random.Range(0,1);
+			index=UnityEngine.Random.Range(0,2);
 		} else {
-			index = UnityEngine.Random.Range(0,2);
+			index = UnityEngine.Random.Range(0,3);
 		}
 		ItemType type = types[index];
 		int lv = getCaijilv(type);
