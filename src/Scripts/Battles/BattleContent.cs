@@ -453,6 +453,7 @@ public class BattleContent : MonoBehaviour
     {
         moveArea.gameObject.SetActive(false);
         attackArea.gameObject.SetActive(false);
+        canDragAttackArea = false;
         _zhuJueFade.gameObject.SetActive(false);
         _qiZis[0].direction.gameObject.SetActive(true);
         SendMessageUpwards("zhuJueAction");
