@@ -161,6 +161,13 @@ public class E_KaoYinYue : EventClass
                 names.Add(item.f_daojuname);
             }
         }
+        if (names.Count == 0)
+        {
+            foreach (M_Shop item in items)
+            {
+                names.Add(item.f_daojuname);
+            }
+        }
         string itemname = names[Random.Range(0, names.Count)];
         M_GItem item1 = M_GItem.FindEntity(entity => entity.f_name.Equals(itemname));
         //琴谱添加到主角背包
