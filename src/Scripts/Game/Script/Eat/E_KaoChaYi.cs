@@ -147,6 +147,13 @@ public class E_KaoChaYi : EventClass
             }
         }
 
+        if (itemnames.Count == 0)
+        {
+            foreach (M_Shop shop in shops)
+            {
+                itemnames.Add(shop.f_daojuname);
+            }
+        }
         string itemname = itemnames[Random.Range(0, itemnames.Count)];
         _GItem = M_GItem.FindEntity((entity) =>
         {
