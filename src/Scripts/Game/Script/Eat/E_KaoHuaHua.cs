@@ -144,6 +144,13 @@ public class E_KaoHuaHua : EventClass
             }
         }
 
+        if (itemnames.Count == 0)
+        {
+            foreach (M_Shop shop in shops)
+            {
+                itemnames.Add(shop.f_daojuname);
+            }
+        }
         string itemname = itemnames[Random.Range(0, itemnames.Count)];
         M_GItem gItem = M_GItem.FindEntity((entity) =>
         {
