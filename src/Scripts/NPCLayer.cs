@@ -206,7 +206,7 @@ public class NPCLayer : MonoBehaviour
         float chengzhangC = (maxC - qingtunC) / 10f;
         float chengzhangD = (maxD - qingtunD) / 10f;
 
-        int level = Mathf.RoundToInt((npc.f_chushizhi - 250) / ((chengzhangA + chengzhangB + chengzhangC + chengzhangD) / 4f));
+        int level = Mathf.Min(9, Mathf.RoundToInt((npc.f_chushizhi - 250) / ((chengzhangA + chengzhangB + chengzhangC + chengzhangD) / 4f)));
 
         int currentA = qingtunA + Mathf.RoundToInt(chengzhangA * level);
         int currentB = qingtunB + Mathf.RoundToInt(chengzhangB * level);
@@ -461,7 +461,7 @@ public class NPCLayer : MonoBehaviour
         int up_duanzao = 0;
         int up_liandan = 0;
         int up_caifeng = 0;
-        for (int i = 0; i < max; i++)
+        for (int i = 0; i < max && cans.Count > 0; i++)
         {
             int index = UnityEngine.Random.Range(0, cans.Count);
             YaoQingType type = cans[index];
