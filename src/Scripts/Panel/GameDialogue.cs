@@ -863,8 +863,9 @@ public class GameDialogue : MonoBehaviour
 
                 //创建
                 M_XingNang instance = M_XingNang.NewEntity();
+                instance.f_name = ID.create().ToString();
                 instance.f_juesename = "ZhuJue";
-                instance.f_daojuname = daoju.f_chnname;
+                instance.f_daojuname = daoju.f_name;
                 instance.f_qty = 1;
                 instance.f_type = daoju.f_type;
                 instance.f_rare = daoju.f_rare;
