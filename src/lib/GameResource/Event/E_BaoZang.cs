@@ -68,19 +68,26 @@ public class E_BaoZang : EventClass
 					}
 				}
                 //从有效的配方中随机选择一个
-				M_PeiFang chosedShopPeiFang = matchShopPeiFangList[Random.Range(0, matchShopPeiFangList.Count)];
-                //由配方创建相应的装备
-				M_XingNang xingNang = chosedShopPeiFang.CreateZhuangBei();
-				xingNang.f_juesename = "ZhuJue";
-				xingNang.f_isnew = true;
-				M_GItem gItem = M_GItem.FindEntity(entity =>
-					entity.f_name.Equals(xingNang.f_daojuname)
-				);
-				GameResult.Append("得到了「"+gItem.f_chnname+"」", ResultType.GOOD);
-				MuBiaoPage.GetItem(xingNang);
+				if(matchShopPeiFangList.Count > 0)
+				{
+					M_PeiFang chosedShopPeiFang = matchShopPeiFangList[Random.Range(0, matchShopPeiFangList.Count)];
+                    //由配方创建相应的装备
+					M_XingNang xingNang = chosedShopPeiFang.CreateZhuangBei();
+					xingNang.f_juesename = "ZhuJue";
+					xingNang.f_isnew = true;
+					M_GItem gItem = M_GItem.FindEntity(entity =>
+						entity.f_name.Equals(xingNang.f_daojuname)
+					);
+					GameResult.Append("得到了「"+gItem.f_chnname+"」", ResultType.GOOD);
+					MuBiaoPage.GetItem(xingNang);
 
-				dialogueInfo.variables["itemname"] = gItem.f_chnname;
-                dialogueInfo.variables["step"] = 1;
+					dialogueInfo.variables["itemname"] = gItem.f_chnname;
+                    dialogueInfo.variables["step"] = 1;
+				}
+				else
+				{
+					dialogueInfo.variables["step"] = 2;
+				}
 			}
 			else
 			{
