@@ -150,6 +150,15 @@ public class E_BiShiQingGong : EventClass
 				&& (entity.f_value.CompareTo(0) > 0)
 			);
 		}
+
+		if(targetList.Count == 0)
+		{
+			targetList = M_ChengHao.FindEntities(entity =>
+				entity.f_rare.Equals(rare)
+				&& entity.f_shuxingtype.Equals(ShuXingType.身法)
+				&& (entity.f_value.CompareTo(0) > 0)
+			);
+		}
 		
 		M_ChengHao r = targetList[Random.Range(0, targetList.Count)];
 
