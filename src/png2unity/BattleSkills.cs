@@ -119,13 +119,13 @@ public class BattleSkills : MonoBehaviour {
 		
 		_buttons.Sort( delegate(ZhaoShiButton x, ZhaoShiButton y) {
 			if(x.rare == ZhaoShiRare.普通){
-				return -1;
+				return y.rare == ZhaoShiRare.普通 ? 0 : -1;
 			}
 			else if(y.rare == ZhaoShiRare.普通){
 				return 1;
 			}
 			else if (x.cost == -1) {
-				return 1;
+				return y.cost == -1 ? 0 : 1;
 			}
 			else if (y.cost == -1) {
 				return -1;
