@@ -76,7 +76,7 @@ public class ZhuJueTouXiang : MonoBehaviour
 		int tmp = 0;
 		if(old >= 70)
 		{
-			return new Color32(255,255,255,0);
+			return new Color32(255,255,255,255);
 		}
 		else if(old >= 60)
 		{
