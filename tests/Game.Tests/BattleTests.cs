@@ -7,7 +7,7 @@ using Xunit;
 public abstract class Battles : Fresh
 {
     protected static T[] All<T>() => Engine.SceneObjects.SelectMany(r => r.GetComponentsInChildren<T>(true)).ToArray();
-    static BattleLayer Layer => All<BattleLayer>().Single();
+    protected static BattleLayer Layer => All<BattleLayer>().Single();
     protected static bool Over => Layer.battleResult.gameObject.activeSelf;
 
     /// <summary>The hero's turn as a player plays it: drag toward the nearest foe, choose the
@@ -95,6 +95,18 @@ public class BattleTests : Battles
         Play("call BattleLayer.exitBattle");
         Assert.Equal(25, M_Npc.GetEntity("唐寅").f_qinmidu);
         Assert.False(DialogueLua.GetVariable("iswin").AsBool);
+    }
+
+    [Fact]
+    public void AMoveTakenBackIsNotPlayedByTheNextDragOnTheGround()
+    {
+        Hero();
+        Spar();
+        while (!Layer.battleContent.skip_button.activeSelf) Play("tick 0.5");
+        var move = All<ZhaoShiButton>().First(b => b.button.interactable);
+        Play($"call ZhaoShiButton[{move.zhaoShi.name}].click", "call BattleContent.cheXiao",
+             "call BattleContent.TutorAttackAreaBeginDrag", "call BattleContent.TutorAttackAreaEndDrag", "tick 0.5");
+        Assert.True(Layer.battleContent.skip_button.activeSelf);   // still the hero's turn
     }
 
     /// <summary>The hero as he stands after one strike of 唐寅's basic move (it always lands).</summary>

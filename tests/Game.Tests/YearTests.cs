@@ -80,6 +80,7 @@ public class YearTests : Fresh
         Assert.False(string.IsNullOrEmpty(DialogueLua.GetVariable("menpai_renwu1").AsString));
         Play("call GameDialogue.GetFengLu");
         Assert.Equal(500 + 200, Zhu.f_gold);
+        Assert.Contains(Enumerable.Range(0, 30).Select(_ => QM_CaiJi.getRenWu()), t => t.Contains("金银花"));   // 少林寺 gathers herbs too, not hides
 
         Play("lua menpai_renwu_index0 1", "call QuestDialogue.SelectMenPaiQuest 0", "call GameDialogue.MenPaiRenWuEnd");
         Assert.NotNull(M_RenWu.FindEntity(r => r.f_missiontype == MissionType.门派任务 && !r.f_isfinish));
@@ -114,6 +115,14 @@ public class YearTests : Fresh
         DialogueManager.StopConversation();
         NextYear();
         Assert.Contains(npcs, n => Weapon(n) > before[n.f_name]);
+
+        // one who lost his weapon gets a new one, even when no shop's chance comes up
+        var unarmed = npcs[0];
+        M_XingNang.FindEntity(e => e.f_zhuangbeiid == unarmed.f_wuqingid).Delete();
+        M_Shop.ForEachEntity(s => s.f_chuxianjilv = 0);
+        DialogueManager.StopConversation();
+        NextYear();
+        Assert.Equal(unarmed.f_name, M_XingNang.FindEntity(e => e.f_zhuangbeiid == unarmed.f_wuqingid).f_juesename);
     }
 
     [Fact]
@@ -174,6 +183,12 @@ public class YearTests : Fresh
         Play("call QuestDialogue.EventMessage 收下丹药");
         Assert.Contains(M_XingNang.FindEntities(e => e.f_juesename == "ZhuJue" && e.f_type == ItemType.丹药),
             e => M_GItem.GetEntity(e.f_daojuname).f_usetype.ToString().Contains(injury));
+
+        // a quiz offers a prize of the asker's taste even when no shop's chance comes up
+        M_Shop.ForEachEntity(s => s.f_chuxianjilv = 0);
+        GameEvent.TestEvent(Events.考棋艺);
+        Assert.Equal("Event_KaoQiYi", Conversation);
+        Assert.Equal(ItemType.棋谱, M_GItem.FindEntity(e => e.f_chnname == DialogueLua.GetVariable("itemname").AsString).f_type);
     }
 
     [Fact]
