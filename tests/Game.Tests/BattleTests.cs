@@ -55,7 +55,7 @@ public abstract class Battles : Fresh
     }
 }
 
-/// <summary>Job 12: a battle fought to its end in BattleScene, the result applied back in MainScene.</summary>
+/// <summary>A battle fought to its end in BattleScene, the result applied back in MainScene.</summary>
 public class BattleTests : Battles
 {
     /// <summary>A spar with 唐寅 from his talk, up to BattleScene (past the ad offer, if it comes).</summary>

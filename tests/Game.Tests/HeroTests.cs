@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5, 6, 7, 16, 23: the character sheet and top bar, the bag, martial arts, the codex and combos, portraits.</summary>
+/// <summary>The character sheet and top bar, the bag, martial arts, the codex and combos, portraits.</summary>
 public class HeroTests : Fresh
 {
     static T[] All<T>() where T : Component =>
@@ -24,7 +24,7 @@ public class HeroTests : Fresh
         return gear;
     }
 
-    // ---- job 5: the sheet and the top bar ----
+    // ---- the sheet and the top bar ----
 
     [Fact]
     public void TopBarAndSheetShowTheHeroAndFollowHisChanges()
@@ -43,7 +43,7 @@ public class HeroTests : Fresh
         Assert.Equal("<color=#A0373A>-5</color>", One<ZhuJue>().lvli_plus.text);
     }
 
-    // ---- job 6: the bag ----
+    // ---- the bag ----
 
     [Fact]
     public void GearFromTheBagIsEquippedReplacedAndTakenOff()
@@ -137,7 +137,7 @@ public class HeroTests : Fresh
         Assert.Null(Bag("太极剑秘笈"));
     }
 
-    // ---- job 7: martial arts ----
+    // ---- martial arts ----
 
     [Fact]
     public void PractisingAnArtSpendsActionAndForgettingItCostsTheMarrowPill()
@@ -184,7 +184,7 @@ public class HeroTests : Fresh
         Assert.Equal(5, art.f_currentexp);
     }
 
-    // ---- jobs 7, 16: combos and the codex ----
+    // ---- combos and the codex ----
 
     [Fact]
     public void CombosCountTheArtsOfASectAndAStyle()
@@ -213,7 +213,7 @@ public class HeroTests : Fresh
         Assert.Equal("第九重", One<WuGongDetailWindow>().jingjieLabel.text);
     }
 
-    // ---- job 23: portraits ----
+    // ---- portraits ----
 
     [Fact]
     public void TheHerosPortraitIsComposedOfHisFacePartsWhereverItShows()

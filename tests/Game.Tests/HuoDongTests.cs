@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 10, 15: activities (training, gathering, producing, shops, commissions) and goals with titles.</summary>
+/// <summary>Activities (training, gathering, producing, shops, commissions) and goals with titles.</summary>
 public class HuoDongTests : Fresh
 {
     /// <summary>A sect's hero who has just turned 20: gathering, producing, shops and commissions open, the cities too.</summary>

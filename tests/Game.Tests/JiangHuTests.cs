@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 8, 9, 11: the map and its regions, talking to NPCs and acting on them, the team.</summary>
+/// <summary>The map and its regions, talking to NPCs and acting on them, the team.</summary>
 public class JiangHuTests : Fresh
 {
     static T[] All<T>() => Engine.SceneObjects.SelectMany(r => r.GetComponentsInChildren<T>(true)).ToArray();

@@ -3,7 +3,7 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the secret realm (侠客岛): 龙岛主 (百晓生) offers three floors, a 3-against-3 fight, the result.</summary>
+/// <summary>The secret realm (侠客岛): 龙岛主 (百晓生) offers three floors, a 3-against-3 fight, the result.</summary>
 public class MiJingTests : Battles
 {
     /// <summary>A strong hero talks to 龙岛主, picks the floor offered at `index` and fights it out.</summary>

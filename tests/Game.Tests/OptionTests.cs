@@ -3,7 +3,7 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19, 20, 21: tutorials, the options panel (sound, codes, new game), ad rewards.</summary>
+/// <summary>Tutorials, the options panel (sound, codes, new game), ad rewards.</summary>
 public class OptionTests : Fresh
 {
     [Fact]

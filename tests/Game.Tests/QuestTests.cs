@@ -3,7 +3,7 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: the quests (main story, sect task, commission, injury, romance, sect-leader trial) and the task log.</summary>
+/// <summary>The quests (main story, sect task, commission, injury, romance, sect-leader trial) and the task log.</summary>
 public class QuestTests : Fresh
 {
     static M_ZhuJue Zhu => M_ZhuJue.GetEntity(0);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1, 2, 3, 22, 24: the start, a new hero, continuing, game over, meridians, saves.</summary>
+/// <summary>The start, a new hero, continuing, game over, meridians, saves.</summary>
 public class StartTests : Fresh
 {
     [Fact]

@@ -3,7 +3,7 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 25: the game's own developer panels, put into the scene and their buttons pressed.</summary>
+/// <summary>The game's own developer panels, put into the scene and their buttons pressed.</summary>
 public class ToolTests : Fresh
 {
     static T Panel<T>() where T : Component => Engine.SceneObjects.SelectMany(r => r.GetComponentsInChildren<T>()).Single();

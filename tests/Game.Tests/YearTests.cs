@@ -2,7 +2,7 @@ using System.Linq;
 using PixelCrushers.DialogueSystem;
 using Xunit;
 
-/// <summary>Jobs 4, 14, 17: the year advance, the random events it picks, the sect leader.</summary>
+/// <summary>The year advance, the random events it picks, the sect leader.</summary>
 public class YearTests : Fresh
 {
     static M_ZhuJue Zhu => M_ZhuJue.GetEntity(0);
