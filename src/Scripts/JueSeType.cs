@@ -1,5 +1,5 @@
 /// <summary>
-/// 性别，男 = 0（ZhuJue_TouXiang 以 f_sex == 0 判断男）
+/// 性别，男 = 0（ZhuJueTouXiang 以 f_sex == 0 判断男）
 /// </summary>
 public enum Sex
 {
