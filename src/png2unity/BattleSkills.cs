@@ -34,7 +34,7 @@ public class BattleSkills : MonoBehaviour {
 		_buttons = new List<ZhaoShiButton>();
 		
 		for (int i = 0; i < length; i++) {
-			GameObject go = Instantiate(zhaoShiPrafab,zhaoshi_node) as GameObject;
+			GameObject go = Instantiate(zhaoShiPrafab,zhaoshi_node);
 			
 			ZhaoShi sp = null;
 			if(i < zhujue.zhaoshi.Length){

@@ -48,14 +48,14 @@ public class E_BangShou : EventClass
 				string.IsNullOrEmpty(entity.f_area) == false &&
 				entity.f_menpai.Equals(qt.f_menpai) == false &&
 				entity.f_gongli > Mathf.FloorToInt(qt.f_gongli * 0.75f) &&
-				entity.f_gongli < Mathf.FloorToInt((float)qt.f_gongli);
+				entity.f_gongli < Mathf.FloorToInt(qt.f_gongli);
 		});
 		List<M_Npc> chuma = M_Npc.FindEntities(delegate(M_Npc entity) {
 			return (entity.f_isteammate == false) &&
 				entity.f_type.Equals(JueSeType.普通) &&
 				string.IsNullOrEmpty(entity.f_area) == false &&
 				entity.f_menpai.Equals(qt.f_menpai) == false &&
-				entity.f_gongli > Mathf.FloorToInt((float)qt.f_gongli) &&
+				entity.f_gongli > Mathf.FloorToInt(qt.f_gongli) &&
 				entity.f_gongli < Mathf.FloorToInt(qt.f_gongli * 1.25f);
 		});
 		

@@ -403,7 +403,7 @@ public class BattleJueSe
                 iNeiGong = _juese.neiGong;
             //穿透计算
             float chuan = chuantou * addition.chuantou;
-            var damage = ((_juese.lvLi * (0.35f + 0.05f * (int)action.zhaoShi.rare)) + (_juese.wuQi.shangHai + action.zhaoShi.weiLi) * (1 + (float)iNeiGong / 100f)) * attackRate * defender.getDefence(chuan) * addition.attackRate * addition.attackRateCheng + 2;
+            var damage = ((_juese.lvLi * (0.35f + 0.05f * (int)action.zhaoShi.rare)) + (_juese.wuQi.shangHai + action.zhaoShi.weiLi) * (1 + iNeiGong / 100f)) * attackRate * defender.getDefence(chuan) * addition.attackRate * addition.attackRateCheng + 2;
             var gapPercent = 1f + GetDengJiPercent((int)dengJi - (int)defender.dengJi);
             damage = damage * Random.Range(0.85f, 1f) * gapPercent;
             if (addition.angle >= 135f)

@@ -357,7 +357,7 @@ public static class ExtensionMethods
         {
             for (int i = 0; i < randomCount; i++)
             {
-                int index = (int)UnityEngine.Random.Range(0, fujiaList.Count);
+                int index = UnityEngine.Random.Range(0, fujiaList.Count);
                 if (fujiaList[index].Equals("lvli"))
                 {
                     instance.f_lvli = UnityEngine.Random.Range(peiFang.f_fujiavaluemin, peiFang.f_fujiavaluemax + 1);
@@ -882,7 +882,7 @@ public static class ExtensionMethods
         int count = a.Count;
         while (b.Count < count)
         {
-            int index = (int)UnityEngine.Random.Range(0, a.Count);
+            int index = UnityEngine.Random.Range(0, a.Count);
             b.Add(a[index]);
             a.RemoveAt(index);
         }

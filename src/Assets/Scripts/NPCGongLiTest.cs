@@ -65,7 +65,7 @@ public class NPCGongLiTest : MonoBehaviour
 
     void GetZhuangBei2(M_Npc entity, int lv)
     {
-        var lvli = (int)M_NpcGongLi.FindEntity(e => e.f_juesename.Equals(entity.f_name) && e.f_lv.Equals(lv)).f_avg;
+        var lvli = M_NpcGongLi.FindEntity(e => e.f_juesename.Equals(entity.f_name) && e.f_lv.Equals(lv)).f_avg;
 
         {
             var peiFang = M_PeiFang.FindEntity(e => e.f_chanwuname.Equals(entity.f_wuqiname));

@@ -673,8 +673,8 @@ public class Passive
                 }
                 if (IntParam.CompareTo(JueSe.hp) != 0)
                 {
-                    float beforeRate = 1 + (float)(JueSe.maxhp - IntParam) / (float)JueSe.maxhp * Value / 100;
-                    float afterRate = 1 + (float)(JueSe.maxhp - JueSe.hp) / (float)JueSe.maxhp * Value / 100;
+                    float beforeRate = 1 + (JueSe.maxhp - IntParam) / (float)JueSe.maxhp * Value / 100;
+                    float afterRate = 1 + (JueSe.maxhp - JueSe.hp) / (float)JueSe.maxhp * Value / 100;
                     JueSe.defenceRate = JueSe.defenceRate * afterRate / beforeRate;
                     IntParam = JueSe.hp;
                 }

@@ -146,7 +146,7 @@ public class QW_XingCi : Quest
         renwu.f_qixian = 1;
         renwu.f_detail = "前往刺杀位于<color=#A0373A>" + targetArea.f_didian.ToString() + targetArea.f_chnname + "</color>的<color=#A0373A>"
             + target.f_xing + target.f_ming + "</color>。";
-        renwu.f_reward = ((int)gold).ToGoldString().NoSpace();
+        renwu.f_reward = gold.ToGoldString().NoSpace();
         
         renwu.f_missiontarget = target.f_name;
         renwu.f_faqijuese = questInfo.npc.f_name;
@@ -267,7 +267,7 @@ public class QW_XingCi : Quest
         {
             GameResult.Begin();
             zhujue.f_gold += _renwu.f_rewardvalue;
-            GameResult.Append("获得了 " + ((int)_renwu.f_rewardvalue).ToGoldString(), ResultType.GOOD);
+            GameResult.Append("获得了 " + _renwu.f_rewardvalue.ToGoldString(), ResultType.GOOD);
             int chanceGold = Random.Range(0, 100);
             if (chanceGold < 100)
             {

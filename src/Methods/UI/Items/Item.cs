@@ -95,7 +95,7 @@ public class Item : MonoBehaviour
 
         textLabel.text = item.f_chnname;
         textLabel.color = item.f_rare.getRareTextColor();
-        qtyLabel.text = "第" + getChnNum((int)wugong.f_currentlv) + "重";
+        qtyLabel.text = "第" + getChnNum(wugong.f_currentlv) + "重";
     }
     #endregion
 

@@ -48,7 +48,7 @@ public class MuBiaoOption : MonoBehaviour
         {
             close = muBiao.f_qty;
         }
-        float scale = (float)close / (float)muBiao.f_qty;
+        float scale = close / (float)muBiao.f_qty;
         bar.sizeDelta = new Vector2(scale * 1090, bar.sizeDelta.y);
         progress.text = close + "/" + muBiao.f_qty;
 

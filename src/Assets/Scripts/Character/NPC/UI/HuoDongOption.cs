@@ -42,9 +42,9 @@ public class HuoDongOption : MonoBehaviour,IPointerClickHandler, IDragHandler,IB
         if (!options.interactable)
         {
             GetComponent<Button>().interactable = false;
-            Title.color = new Color32((byte)50, (byte)50, (byte)50, (byte)128);
-            Detail.color = new Color32((byte)50, (byte)50, (byte)50, (byte)128);
-            Icon.color = new Color32((byte)200, (byte)200, (byte)200, (byte)120);
+            Title.color = new Color32(50, 50, 50, 128);
+            Detail.color = new Color32(50, 50, 50, 128);
+            Icon.color = new Color32(200, 200, 200, 120);
         }
     }
 
