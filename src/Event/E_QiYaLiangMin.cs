@@ -9,32 +9,32 @@ public class E_QiYaLiangMin : EventClass
 
     new public static int GetPercent() { // 获取percent
         int per = 0;
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
                             if (entity.f_sex.Equals(Sex.男)
                                 && entity.f_gongli
                                 > UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 0.8f)
+                                FloorToInt(zhuJue.f_gongli * 0.8f)
                                 && entity.f_gongli
                                 < UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 1.1f))
+                                FloorToInt(zhuJue.f_gongli * 1.1f))
                             {
                                 return true;
                             }
                     return false;
                 }));
-        if (listExpr1.Count > 3)
-            per = 25 + UnityEngine.Mathf.FloorToInt(UnityEngine.Mathf.Max(0, juExpr1.f_xiayi) * 0.25f);
+        if (npcs.Count > 3)
+            per = 25 + UnityEngine.Mathf.FloorToInt(UnityEngine.Mathf.Max(0, zhuJue.f_xiayi) * 0.25f);
         return per;
     }
 
     public override void Init() // 初始化
     {
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        List<M_Npc> gaiBangNpcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (entity.f_menpai.Equals(MenPai.丐帮))
                         if (entity.f_sex.Equals(Sex.男))
@@ -45,7 +45,7 @@ public class E_QiYaLiangMin : EventClass
                                 }
                     return false;
                 }));
-        _Npc1 = listExpr1[UnityEngine.Random.Range(0, listExpr1.Count)].Duplicate("QYLM_NPC1");
+        _Npc1 = gaiBangNpcs[UnityEngine.Random.Range(0, gaiBangNpcs.Count)].Duplicate("QYLM_NPC1");
         _Npc1.f_isteammate = false;
         _Npc1.f_isescape = false;
         _Npc1.f_isjiaotou = false;
@@ -53,23 +53,23 @@ public class E_QiYaLiangMin : EventClass
         _Npc1.f_type = JueSeType.任务NPC橙;
         _Npc1.f_xing = "村";
         _Npc1.f_ming = "民";
-        List<M_Npc> listExpr2 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
                             if (entity.f_sex.Equals(Sex.男)
                                 && entity.f_gongli
                                 > UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 0.8f)
+                                FloorToInt(zhuJue.f_gongli * 0.8f)
                                 && entity.f_gongli
                                 < UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 1.1f))
+                                FloorToInt(zhuJue.f_gongli * 1.1f))
                             {
                                 return true;
                             }
                     return false;
                 }));
-        _Npc2 = listExpr2[UnityEngine.Random.Range(0, listExpr2.Count)].Duplicate("QYLM_NPC2");
+        _Npc2 = npcs[UnityEngine.Random.Range(0, npcs.Count)].Duplicate("QYLM_NPC2");
         _Npc2.f_isteammate = false;
         _Npc2.f_isescape = false;
         _Npc2.f_isjiaotou = false;
@@ -81,7 +81,7 @@ public class E_QiYaLiangMin : EventClass
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_QiYaLiangMin";
         aInfo.variables["step"] = 0;
-        aInfo.variables["chenghu"] = juExpr1.f_sex.GetChengHu();
+        aInfo.variables["chenghu"] = zhuJue.f_sex.GetChengHu();
         GameDialogue.StartConversation(_Npc2, aInfo);
     }
 
@@ -90,19 +90,19 @@ public class E_QiYaLiangMin : EventClass
         QuestDialogueInfo info = new QuestDialogueInfo();
         if (msg.message.Equals("出手教训")) // 「出手教训」点击
         {
-            List<M_Npc> listExpr = new List<M_Npc>();
-            listExpr.Add(_Npc2);
-            listExpr.Add(_Npc2);
-            listExpr.Add(_Npc2);
-            GameBattle.Event_3v3(listExpr, "出手教训战斗");
+            List<M_Npc> npcs = new List<M_Npc>();
+            npcs.Add(_Npc2);
+            npcs.Add(_Npc2);
+            npcs.Add(_Npc2);
+            GameBattle.Event_3v3(npcs, "出手教训战斗");
         }
         else if (msg.message.Equals("出手教训战斗")) // 「出手教训战斗」点击
         {
-            M_ZhuJue juExpr2 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             info.conversation = "Event_QiYaLiangMin";
-            int newValue = juExpr2.XiaYi(true, 15, 0.28f);
-            juExpr2.f_xiayi += newValue;
+            int newValue = zhuJue.XiaYi(true, 15, 0.28f);
+            zhuJue.f_xiayi += newValue;
             if (newValue > 0)
                 GameResult.Append("侠义值 +" + newValue, ResultType.GOOD);
             if (msg.boolParam) // 战胜
@@ -111,8 +111,8 @@ public class E_QiYaLiangMin : EventClass
                 info.variables["step"] = 1;
                 GameDialogue.StartConversation(_Npc1, info);
 
-                int newValue2 = UnityEngine.Mathf.Min(4, 100 - juExpr2.f_mingsheng);
-                juExpr2.f_mingsheng += newValue2;
+                int newValue2 = UnityEngine.Mathf.Min(4, 100 - zhuJue.f_mingsheng);
+                zhuJue.f_mingsheng += newValue2;
                 if (newValue2 > 0)
                     GameResult.Append("名声 +" + newValue2, ResultType.GOOD);
             }
@@ -131,9 +131,9 @@ public class E_QiYaLiangMin : EventClass
         }
         else if (msg.message.Equals("视若无睹")) // 「视若无睹」点击
         {
-            M_ZhuJue juExpr5 = M_ZhuJue.GetEntity(0);
-            int newValue = juExpr5.XiaYi(false, 13, 0.26f);
-            juExpr5.f_xiayi = juExpr5.f_xiayi - newValue;
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+            int newValue = zhuJue.XiaYi(false, 13, 0.26f);
+            zhuJue.f_xiayi = zhuJue.f_xiayi - newValue;
             if (newValue > 0)
             {
                 GameResult.Begin();

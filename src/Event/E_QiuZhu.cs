@@ -8,11 +8,11 @@ public class E_QiuZhu : EventClass
 
     new public static int GetPercent() { // 获取percent
         int per = 0;
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
 
-        if (juExpr1.f_xiayi >= 0)
+        if (zhuJue.f_xiayi >= 0)
         {
-            per = UnityEngine.Mathf.RoundToInt(juExpr1.f_xiayi * 0.5f);
+            per = UnityEngine.Mathf.RoundToInt(zhuJue.f_xiayi * 0.5f);
         }
         return per;
     }
@@ -42,8 +42,8 @@ public class E_QiuZhu : EventClass
         QuestDialogueInfo info = new QuestDialogueInfo();
         if (msg.message.Equals("帮助")) // 「帮助」点击
         {
-            M_ZhuJue juExpr = M_ZhuJue.GetEntity(0);
-            juExpr.f_gold = juExpr.f_gold + 500;
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+            zhuJue.f_gold = zhuJue.f_gold + 500;
             GameResult.Begin();
             GameResult.Append("得到了" + 500.ToGoldString().NoSpace(),
                 ResultType.GOOD);
@@ -52,7 +52,7 @@ public class E_QiuZhu : EventClass
         else if (msg.message.Equals("据为己有")) // 「据为己有」点击
         {
             EventResult.Begin();
-            M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             List<M_GItem> gitemList = M_GItem.FindEntities((Predicate<M_GItem>)((M_GItem entity) =>
                     {
                         return entity.f_rare.CompareTo(ItemRare.三阶) >= 0 &&
@@ -73,11 +73,11 @@ public class E_QiuZhu : EventClass
             DB.BackUp();
 
             info.variables["showads"] = Ads.OK;
-            int xiayi = UnityEngine.Mathf.Min(juExpr1.f_xiayi - - 100,
+            int xiayi = UnityEngine.Mathf.Min(zhuJue.f_xiayi - - 100,
                 UnityEngine.Mathf.Max(10,
                 UnityEngine.Mathf.RoundToInt(
-                    UnityEngine.Mathf.Min(0, -juExpr1.f_xiayi) + 30f)));
-            juExpr1.f_xiayi -= xiayi;
+                    UnityEngine.Mathf.Min(0, -zhuJue.f_xiayi) + 30f)));
+            zhuJue.f_xiayi -= xiayi;
 
             EventResult.Append("侠义值 -" + xiayi, ResultType.BAD);
             ZhuJue.UpdateInfo();

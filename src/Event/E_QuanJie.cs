@@ -6,8 +6,8 @@ public class E_QuanJie : EventClass
     M_Npc _Npc;
     public static int GetPercent() { // 获取percent
         int per = 0;
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -15,26 +15,26 @@ public class E_QuanJie : EventClass
                                 || entity.f_name.Equals("心灯大师") || entity.f_name.Equals("枯树大师"))
                                 if (entity.f_gongli
                                 > UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 0.75f)
+                                FloorToInt(zhuJue.f_gongli * 0.75f)
                                 && entity.f_gongli
                                 < UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 1.25f))
+                                FloorToInt(zhuJue.f_gongli * 1.25f))
                                 {
                                     return true;
                                 }
                     return false;
                 }));
-        if (!juExpr1.f_menpai.Equals(MenPai.少林寺)
-            && listExpr1.Count > 0
-            && juExpr1.f_xiayi < 0 && ShangBing.CanAddShangBing()) // ShangBing
-            per = -juExpr1.f_xiayi;
+        if (!zhuJue.f_menpai.Equals(MenPai.少林寺)
+            && npcs.Count > 0
+            && zhuJue.f_xiayi < 0 && ShangBing.CanAddShangBing()) // ShangBing
+            per = -zhuJue.f_xiayi;
         return per;
     }
 
     public override void Init() // 初始化
     {
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -42,16 +42,16 @@ public class E_QuanJie : EventClass
                                 || entity.f_name.Equals("心灯大师") || entity.f_name.Equals("枯树大师"))
                                 if (entity.f_gongli
                                 > UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 0.75f)
+                                FloorToInt(zhuJue.f_gongli * 0.75f)
                                 && entity.f_gongli
                                 < UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 1.25f))
+                                FloorToInt(zhuJue.f_gongli * 1.25f))
                                 {
                                     return true;
                                 }
                     return false;
                 }));
-        _Npc = listExpr1[UnityEngine.Random.Range(0, listExpr1.Count)];
+        _Npc = npcs[UnityEngine.Random.Range(0, npcs.Count)];
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_QuanJie";
         aInfo.variables["step"] = 0;
@@ -67,15 +67,15 @@ public class E_QuanJie : EventClass
         }
         else if (msg.message.Equals("不听劝战斗")) // 「不听劝战斗」点击
         {
-            M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             info.conversation = "Event_QuanJie";
             if (msg.boolParam) // 战胜
             {
                 GameResult.Append("击败了" + _Npc.f_xing + _Npc.f_ming, ResultType.GOOD);
                 info.variables["step"] = 1;
-                int newValue = UnityEngine.Mathf.Min(15, juExpr1.f_xiayi + 100);
-                juExpr1.f_xiayi -= newValue;
+                int newValue = UnityEngine.Mathf.Min(15, zhuJue.f_xiayi + 100);
+                zhuJue.f_xiayi -= newValue;
                 GameResult.Append("侠义值 -" + newValue, ResultType.BAD);
             }
             else // 败
@@ -85,7 +85,7 @@ public class E_QuanJie : EventClass
                 DB.BackUp();
                 info.variables["showads"] = Ads.OK;
                 int newValue = 30;
-                juExpr1.f_xiayi += newValue;
+                zhuJue.f_xiayi += newValue;
                 EventResult.Append("侠义值 +" + newValue, ResultType.BAD);
                 ShangBing.AddShangBing();
             }
@@ -96,10 +96,10 @@ public class E_QuanJie : EventClass
         }
         else if (msg.message.Equals("听劝")) // 「听劝」点击
         {
-            M_ZhuJue juExpr3 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             GameResult.Begin();
             int newValue = 50;
-            juExpr3.f_xiayi = juExpr3.f_xiayi + newValue;
+            zhuJue.f_xiayi = zhuJue.f_xiayi + newValue;
             GameResult.Append("侠义值 +" + newValue, ResultType.GOOD);
             ZhuJue.UpdateInfo();
         }

@@ -6,48 +6,48 @@ public class E_ShaShou : EventClass
     M_Npc _Npc;
     public static int GetPercent() { // 获取percent
         int per = 0;
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
                             if (entity.f_gongli
                                 > UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 0.9f)
+                                FloorToInt(zhuJue.f_gongli * 0.9f)
                                 && entity.f_gongli
                                 < UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 1.2f))
+                                FloorToInt(zhuJue.f_gongli * 1.2f))
                             {
                                 return true;
                             }
                     return false;
                 }));
-        if (listExpr1.Count > 3 && ShangBing.CanAddShangBing())
+        if (npcs.Count > 3 && ShangBing.CanAddShangBing())
         {
-            per = 15 + UnityEngine.Mathf.RoundToInt(juExpr1.f_mingsheng * 0.6f);
+            per = 15 + UnityEngine.Mathf.RoundToInt(zhuJue.f_mingsheng * 0.6f);
         }
         return per;
     }
 
     public override void Init() // 初始化
     {
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
                             if (entity.f_gongli
                                 > UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 0.9f)
+                                FloorToInt(zhuJue.f_gongli * 0.9f)
                                 && entity.f_gongli
                                 < UnityEngine.Mathf.
-                                FloorToInt(juExpr1.f_gongli * 1.2f))
+                                FloorToInt(zhuJue.f_gongli * 1.2f))
                             {
                                 return true;
                             }
                     return false;
                 }));
-        _Npc = listExpr1[UnityEngine.Random.Range(0, listExpr1.Count)].Duplicate(ID.create().ToString());
+        _Npc = npcs[UnityEngine.Random.Range(0, npcs.Count)].Duplicate(ID.create().ToString());
         _Npc.f_isteammate = false;
         _Npc.f_isescape = false;
         _Npc.f_isjiaotou = false;
@@ -69,7 +69,7 @@ public class E_ShaShou : EventClass
         }
         else if (msg.message.Equals("杀手战斗")) // 「杀手战斗」点击
         {
-            M_ZhuJue juExpr2 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             info.conversation = "Event_ShaShou";
             if (msg.boolParam) // 战胜

@@ -11,12 +11,12 @@ public class E_ShengChanDaoJu : EventClass
 
     new public static int GetPercent() { // 获取percent
         int per = 0;
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
         _WuQiType = new E_ShengChanDaoJu().GetZhuJueWuQiType();
 
         ItemRare rareMin = ItemRare.一阶;
         ItemRare rareMax = ItemRare.一阶;
-        switch (juExpr1.f_dengji)
+        switch (zhuJue.f_dengji)
         {
             case Dengji.江湖新秀:
             default:
@@ -71,11 +71,11 @@ public class E_ShengChanDaoJu : EventClass
 
     public override void Init() // 初始化
     {
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
 
         ItemRare rareMin = ItemRare.一阶;
         ItemRare rareMax = ItemRare.一阶;
-        switch (juExpr1.f_dengji)
+        switch (zhuJue.f_dengji)
         {
             case Dengji.江湖新秀:
             default:
@@ -186,7 +186,7 @@ public class E_ShengChanDaoJu : EventClass
                 }));
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_ShengChanDaoJu";
-        aInfo.variables["chenghu"] = juExpr1.f_sex.GetChengHu();
+        aInfo.variables["chenghu"] = zhuJue.f_sex.GetChengHu();
         aInfo.variables["itemname"] = removeEntity.f_chnname;
         aInfo.variables["liangci"] = removeEntity.f_type.GetDanWei();
         aInfo.variables["cailiao"] = _Qty + itemEntity.f_type.GetDanWei() + itemEntity.f_chnname;
@@ -203,7 +203,7 @@ public class E_ShengChanDaoJu : EventClass
                     {
                         return entity.f_name.Equals(_XingNang.f_daojuname);
                     }));
-            M_ZhuJue juExpr5 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             int rand = UnityEngine.Random.Range(0, 100);
             if (rand < 60)

@@ -6,20 +6,20 @@ public class E_ShiYao : EventClass
 
     new public static int GetPercent() { // 获取percent
         int per = 0;
-        M_ZhuJue one = M_ZhuJue.GetEntity(0);
-        if (one.f_lvli > 0 && one.f_lvli < 999 + one.f_lvli_max_plus &&
-            one.f_gengu > 0 && one.f_gengu < 999 + one.f_gengu_max_plus &&
-            one.f_tipo > 0 && one.f_tipo < 999 + one.f_tipo_max_plus &&
-            one.f_shenfa > 0 && one.f_shenfa < 999 + one.f_shenfa_max_plus)
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
+        if (zhuJue.f_lvli > 0 && zhuJue.f_lvli < 999 + zhuJue.f_lvli_max_plus &&
+            zhuJue.f_gengu > 0 && zhuJue.f_gengu < 999 + zhuJue.f_gengu_max_plus &&
+            zhuJue.f_tipo > 0 && zhuJue.f_tipo < 999 + zhuJue.f_tipo_max_plus &&
+            zhuJue.f_shenfa > 0 && zhuJue.f_shenfa < 999 + zhuJue.f_shenfa_max_plus)
             per = 30;
         return per;
     }
 
     public override void Init() // 初始化
     {
-        M_ZhuJue juExpr1 = M_ZhuJue.GetEntity(0);
+        M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
         // M_Npc
-        List<M_Npc> listExpr1 = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -30,15 +30,15 @@ public class E_ShiYao : EventClass
                                 }
                     return false;
                 }));
-        if (listExpr1.Count == 0)
+        if (npcs.Count == 0)
         {
             isFinish = true;
             return;
         }
-        M_Npc npc = listExpr1[UnityEngine.Random.Range(0, listExpr1.Count)];
+        M_Npc npc = npcs[UnityEngine.Random.Range(0, npcs.Count)];
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_ShiYao";
-        aInfo.variables["chenghu"] = juExpr1.f_sex.GetChengHu();
+        aInfo.variables["chenghu"] = zhuJue.f_sex.GetChengHu();
         GameDialogue.StartConversation(npc, aInfo);
     }
 
@@ -47,14 +47,14 @@ public class E_ShiYao : EventClass
         QuestDialogueInfo info = new QuestDialogueInfo();
         if (msg.message.Equals("服下丹药")) // 「服下丹药」点击
         {
-            M_ZhuJue juExpr2 = M_ZhuJue.GetEntity(0);
+            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
-            List<ShuXingType> listExpr1 = new List<ShuXingType>();
-            listExpr1.Add(ShuXingType.膂力);
-            listExpr1.Add(ShuXingType.根骨);
-            listExpr1.Add(ShuXingType.体魄);
-            listExpr1.Add(ShuXingType.身法);
-            List<ShuXingType> typeList = listExpr1;
+            List<ShuXingType> shuXingTypes = new List<ShuXingType>();
+            shuXingTypes.Add(ShuXingType.膂力);
+            shuXingTypes.Add(ShuXingType.根骨);
+            shuXingTypes.Add(ShuXingType.体魄);
+            shuXingTypes.Add(ShuXingType.身法);
+            List<ShuXingType> typeList = shuXingTypes;
             ShuXingType type = typeList[UnityEngine.Random.Range(0, typeList.Count)];
             bool isGood = UnityEngine.Random.Range(0, 100) < 66;
             if (!isGood)
@@ -69,52 +69,52 @@ public class E_ShiYao : EventClass
                     // M_ZhuJue
                     if (isGood)
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_lvli_max_plus + 999 - juExpr2.f_lvli, UnityEngine.Random.Range(5, 13));
-                        juExpr2.f_lvli += newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_lvli_max_plus + 999 - zhuJue.f_lvli, UnityEngine.Random.Range(5, 13));
+                        zhuJue.f_lvli += newValue;
                     }
                     else
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_lvli, UnityEngine.Random.Range(4, 11));
-                        juExpr2.f_lvli -= newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_lvli, UnityEngine.Random.Range(4, 11));
+                        zhuJue.f_lvli -= newValue;
                     }
                     break;
                 case ShuXingType.根骨:
                     // M_ZhuJue
                     if (isGood)
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_gengu_max_plus + 999 - juExpr2.f_gengu, UnityEngine.Random.Range(5, 13));
-                        juExpr2.f_gengu += newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_gengu_max_plus + 999 - zhuJue.f_gengu, UnityEngine.Random.Range(5, 13));
+                        zhuJue.f_gengu += newValue;
                     }
                     else
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_gengu, UnityEngine.Random.Range(4, 11));
-                        juExpr2.f_gengu -= newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_gengu, UnityEngine.Random.Range(4, 11));
+                        zhuJue.f_gengu -= newValue;
                     }
                     break;
                 case ShuXingType.体魄:
                     // M_ZhuJue
                     if (isGood)
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_tipo_max_plus + 999 - juExpr2.f_tipo, UnityEngine.Random.Range(5, 13));
-                        juExpr2.f_tipo += newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_tipo_max_plus + 999 - zhuJue.f_tipo, UnityEngine.Random.Range(5, 13));
+                        zhuJue.f_tipo += newValue;
                     }
                     else
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_tipo, UnityEngine.Random.Range(4, 11));
-                        juExpr2.f_tipo -= newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_tipo, UnityEngine.Random.Range(4, 11));
+                        zhuJue.f_tipo -= newValue;
                     }
                     break;
                 case ShuXingType.身法:
                     // M_ZhuJue
                     if (isGood)
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_shenfa_max_plus + 999 - juExpr2.f_shenfa, UnityEngine.Random.Range(5, 13));
-                        juExpr2.f_shenfa += newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_shenfa_max_plus + 999 - zhuJue.f_shenfa, UnityEngine.Random.Range(5, 13));
+                        zhuJue.f_shenfa += newValue;
                     }
                     else
                     {
-                        newValue = UnityEngine.Mathf.Min(juExpr2.f_shenfa, UnityEngine.Random.Range(4, 11));
-                        juExpr2.f_shenfa -= newValue;
+                        newValue = UnityEngine.Mathf.Min(zhuJue.f_shenfa, UnityEngine.Random.Range(4, 11));
+                        zhuJue.f_shenfa -= newValue;
                     }
                     break;
             }

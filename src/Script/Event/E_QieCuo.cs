@@ -163,23 +163,23 @@ public class E_QieCuo : EventClass {
     }
 
     private int getJingTongUp(int jingtong, int xiuwei) {
-        int num1 = 1;
-        int num2 = 2;
+        int upMin = 1;
+        int upMax = 2;
 
         if (jingtong < 30) {
-            num1 = 10;
-            num2 = 15;
+            upMin = 10;
+            upMax = 15;
         } else if (jingtong < 60) {
-            num1 = 6;
-            num2 = 11;
+            upMin = 6;
+            upMax = 11;
         } else if (jingtong < 90) {
-            num1 = 2;
-            num2 = 6;
+            upMin = 2;
+            upMax = 6;
         } else {
-            num1 = 1;
-            num2 = 3;
+            upMin = 1;
+            upMax = 3;
         }
 
-        return Mathf.Min(Random.Range(num1, num2), xiuwei - jingtong);
+        return Mathf.Min(Random.Range(upMin, upMax), xiuwei - jingtong);
     }
 }

@@ -279,30 +279,30 @@ public class JiYaoPage: MonoBehaviour {
                     entity.f_xiayi = m_GNpcAttribute.f_xiayi;
                     if (!string.IsNullOrEmpty(m_GNpcAttribute.f_wuqiname)) {
                         M_PeiFang peiFang = M_PeiFang.FindEntity(e => e.f_chanwuname.Equals(m_GNpcAttribute.f_wuqiname));
-                        bool flag = true;
+                        bool needWuqi = true;
                         if (entity.f_wuqingid > 0L) {
                             M_XingNang m_XingNang = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_wuqingid));
                             if (m_XingNang.f_juesename.Equals(entity.f_name) && m_XingNang.f_daojuname.Equals(m_GNpcAttribute.f_wuqiname)) {
-                                flag = false;
+                                needWuqi = false;
                             }
                         }
-                        if (flag && peiFang != null) {
+                        if (needWuqi && peiFang != null) {
                             M_XingNang wuqi = this.newItem(peiFang);
                             wuqi.f_juesename = entity.f_name;
                             entity.f_wuqingid = wuqi.f_zhuangbeiid;
                         }
                     }
                     if (!string.IsNullOrEmpty(m_GNpcAttribute.f_fangjuname)) {
-                        M_PeiFang peiFang2 = M_PeiFang.FindEntity(e => e.f_chanwuname.Equals(m_GNpcAttribute.f_fangjuname));
-                        bool flag2 = true;
+                        M_PeiFang fangjuPeiFang = M_PeiFang.FindEntity(e => e.f_chanwuname.Equals(m_GNpcAttribute.f_fangjuname));
+                        bool needFangju = true;
                         if (entity.f_fangjuid > 0L) {
-                            M_XingNang m_XingNang2 = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_fangjuid));
-                            if (m_XingNang2.f_juesename.Equals(entity.f_name) && m_XingNang2.f_daojuname.Equals(m_GNpcAttribute.f_fangjuname)) {
-                                flag2 = false;
+                            M_XingNang oldFangju = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_fangjuid));
+                            if (oldFangju.f_juesename.Equals(entity.f_name) && oldFangju.f_daojuname.Equals(m_GNpcAttribute.f_fangjuname)) {
+                                needFangju = false;
                             }
                         }
-                        if (flag2 && peiFang2 != null) {
-                            M_XingNang fangju = this.newItem(peiFang2);
+                        if (needFangju && fangjuPeiFang != null) {
+                            M_XingNang fangju = this.newItem(fangjuPeiFang);
                             fangju.f_juesename = entity.f_name;
                             entity.f_fangjuid = fangju.f_zhuangbeiid;
                         }
@@ -332,25 +332,25 @@ public class JiYaoPage: MonoBehaviour {
             if (entity.f_type.Equals(JueSeType.普通) || entity.f_type.Equals(JueSeType.龙套)) {
                 bool hasZhuangBei = false;
                 if (entity.f_wuqingid > 0L) {
-                    M_XingNang wuqi2 = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_wuqingid));
-                    if (!wuqi2.f_juesename.Equals(entity.f_name)) {
-                        M_PeiFang peiFang3 = M_PeiFang.FindEntity(e => e.f_chanwurare.Equals(wuqi2.f_rare) && e.f_chanwutype.Equals(wuqi2.f_type) && e.f_isbasic);
-                        if (peiFang3 != null) {
-                            M_XingNang wuqi3 = this.newItem(peiFang3);
-                            wuqi3.f_juesename = entity.f_name;
-                            entity.f_wuqingid = wuqi3.f_zhuangbeiid;
+                    M_XingNang oldWuqi = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_wuqingid));
+                    if (!oldWuqi.f_juesename.Equals(entity.f_name)) {
+                        M_PeiFang wuqiPeiFang = M_PeiFang.FindEntity(e => e.f_chanwurare.Equals(oldWuqi.f_rare) && e.f_chanwutype.Equals(oldWuqi.f_type) && e.f_isbasic);
+                        if (wuqiPeiFang != null) {
+                            M_XingNang newWuqi = this.newItem(wuqiPeiFang);
+                            newWuqi.f_juesename = entity.f_name;
+                            entity.f_wuqingid = newWuqi.f_zhuangbeiid;
                         }
                     }
                     hasZhuangBei = true;
                 }
                 if (entity.f_fangjuid > 0L) {
-                    M_XingNang fangju2 = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_fangjuid));
-                    if (!fangju2.f_juesename.Equals(entity.f_name)) {
-                        M_PeiFang peiFang4 = M_PeiFang.FindEntity(e => e.f_chanwurare.Equals(fangju2.f_rare) && e.f_chanwutype.Equals(fangju2.f_type) && e.f_isbasic);
-                        if (peiFang4 != null) {
-                            M_XingNang fangju3 = this.newItem(peiFang4);
-                            fangju3.f_juesename = entity.f_name;
-                            entity.f_fangjuid = fangju3.f_zhuangbeiid;
+                    M_XingNang oldFangju = M_XingNang.FindEntity(e => e.f_zhuangbeiid.Equals(entity.f_fangjuid));
+                    if (!oldFangju.f_juesename.Equals(entity.f_name)) {
+                        M_PeiFang fangjuPeiFang = M_PeiFang.FindEntity(e => e.f_chanwurare.Equals(oldFangju.f_rare) && e.f_chanwutype.Equals(oldFangju.f_type) && e.f_isbasic);
+                        if (fangjuPeiFang != null) {
+                            M_XingNang newFangju = this.newItem(fangjuPeiFang);
+                            newFangju.f_juesename = entity.f_name;
+                            entity.f_fangjuid = newFangju.f_zhuangbeiid;
                         }
                     }
                     hasZhuangBei = true;
@@ -499,20 +499,20 @@ public class JiYaoPage: MonoBehaviour {
             m_XingNang.f_shenfa = UnityEngine.Random.Range(peiFang.f_fujiavaluemin, peiFang.f_fujiavaluemax + 1);
             m_fujiaxingnames.Remove("shenfa");
         }
-        int num = UnityEngine.Random.Range(peiFang.f_fujiaqtymin, peiFang.f_fujiaqtymax + 1);
-        if (num > 0) {
-            for (int j = 0; j < num; j++) {
-                int num2 = UnityEngine.Random.Range(0, m_fujiaxingnames.Count);
-                if (m_fujiaxingnames[num2].Equals("lvli")) {
+        int fujiaQty = UnityEngine.Random.Range(peiFang.f_fujiaqtymin, peiFang.f_fujiaqtymax + 1);
+        if (fujiaQty > 0) {
+            for (int j = 0; j < fujiaQty; j++) {
+                int index = UnityEngine.Random.Range(0, m_fujiaxingnames.Count);
+                if (m_fujiaxingnames[index].Equals("lvli")) {
                     m_XingNang.f_lvli = UnityEngine.Random.Range(peiFang.f_fujiavaluemin, peiFang.f_fujiavaluemax + 1);
-                } else if (m_fujiaxingnames[num2].Equals("gengu")) {
+                } else if (m_fujiaxingnames[index].Equals("gengu")) {
                     m_XingNang.f_gengu = UnityEngine.Random.Range(peiFang.f_fujiavaluemin, peiFang.f_fujiavaluemax + 1);
-                } else if (m_fujiaxingnames[num2].Equals("tipo")) {
+                } else if (m_fujiaxingnames[index].Equals("tipo")) {
                     m_XingNang.f_tipo = UnityEngine.Random.Range(peiFang.f_fujiavaluemin, peiFang.f_fujiavaluemax + 1);
-                } else if (m_fujiaxingnames[num2].Equals("shenfa")) {
+                } else if (m_fujiaxingnames[index].Equals("shenfa")) {
                     m_XingNang.f_shenfa = UnityEngine.Random.Range(peiFang.f_fujiavaluemin, peiFang.f_fujiavaluemax + 1);
                 }
-                m_fujiaxingnames.RemoveAt(num2);
+                m_fujiaxingnames.RemoveAt(index);
             }
         }
         return m_XingNang;

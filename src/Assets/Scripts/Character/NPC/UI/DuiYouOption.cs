@@ -26,17 +26,17 @@ public class DuiYouOption : MonoBehaviour
         Instantiate(Resources.Load("Prefabs/Face/" + duiyou.f_touxiang) as GameObject, touxiangNode);
         nameLabel.text = duiyou.f_xing + duiyou.f_ming;
         _lastQinmindu = duiyou.f_qinmidu;
-        int num = Mathf.FloorToInt((float)duiyou.f_qinmidu / 100f);
-        int num2 = duiyou.f_qinmidu % 100;
+        int fullXinCount = Mathf.FloorToInt((float)duiyou.f_qinmidu / 100f);
+        int restQinmidu = duiyou.f_qinmidu % 100;
         for (int i = 0; i < xins.Length; i++)
         {
-            if (i < num)
+            if (i < fullXinCount)
             {
                 xins[i].sprite = xinSprs[3];
             }
-            else if (i == num)
+            else if (i == fullXinCount)
             {
-                switch (num2)
+                switch (restQinmidu)
                 {
                     case 25:
                         xins[i].sprite = xinSprs[0];
@@ -67,17 +67,17 @@ public class DuiYouOption : MonoBehaviour
         {
             if(_lastQinmindu != _npc.f_qinmidu)
             {
-                int num = Mathf.FloorToInt((float)_npc.f_qinmidu / 100f);
-                int num2 = _npc.f_qinmidu % 100;
+                int fullXinCount = Mathf.FloorToInt((float)_npc.f_qinmidu / 100f);
+                int restQinmidu = _npc.f_qinmidu % 100;
                 for (int i = 0; i < xins.Length; i++)
                 {
-                    if (i < num)
+                    if (i < fullXinCount)
                     {
                         xins[i].sprite = xinSprs[3];
                     }
-                    else if (i == num)
+                    else if (i == fullXinCount)
                     {
-                        switch (num2)
+                        switch (restQinmidu)
                         {
                             case 25:
                                 xins[i].sprite = xinSprs[0];
