@@ -10,7 +10,7 @@ public class E_QiYaLiangMin : EventClass
     new public static int GetPercent() { // 获取percent
         int per = 0;
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -25,7 +25,7 @@ public class E_QiYaLiangMin : EventClass
                                 return true;
                             }
                     return false;
-                }));
+                });
         if (npcs.Count > 3)
             per = 25 + UnityEngine.Mathf.FloorToInt(UnityEngine.Mathf.Max(0, zhuJue.f_xiayi) * 0.25f);
         return per;
@@ -34,7 +34,7 @@ public class E_QiYaLiangMin : EventClass
     public override void Init() // 初始化
     {
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        List<M_Npc> gaiBangNpcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> gaiBangNpcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (entity.f_menpai.Equals(MenPai.丐帮))
                         if (entity.f_sex.Equals(Sex.男))
@@ -44,7 +44,7 @@ public class E_QiYaLiangMin : EventClass
                                     return true;
                                 }
                     return false;
-                }));
+                });
         _Npc1 = gaiBangNpcs[UnityEngine.Random.Range(0, gaiBangNpcs.Count)].Duplicate("QYLM_NPC1");
         _Npc1.f_isteammate = false;
         _Npc1.f_isescape = false;
@@ -53,7 +53,7 @@ public class E_QiYaLiangMin : EventClass
         _Npc1.f_type = JueSeType.任务NPC橙;
         _Npc1.f_xing = "村";
         _Npc1.f_ming = "民";
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -68,7 +68,7 @@ public class E_QiYaLiangMin : EventClass
                                 return true;
                             }
                     return false;
-                }));
+                });
         _Npc2 = npcs[UnityEngine.Random.Range(0, npcs.Count)].Duplicate("QYLM_NPC2");
         _Npc2.f_isteammate = false;
         _Npc2.f_isescape = false;

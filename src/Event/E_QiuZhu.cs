@@ -19,10 +19,10 @@ public class E_QiuZhu : EventClass
 
     public override void Init() // 初始化
     {
-        List<M_Npc> npcList = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcList = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     return entity.f_type.Equals(JueSeType.普通);
-                }));
+                });
         int rand = UnityEngine.Random.Range(0, npcList.Count);
         _Npc = npcList[rand].Duplicate(ID.create().ToString());
         _Npc.f_isteammate = false;
@@ -53,7 +53,7 @@ public class E_QiuZhu : EventClass
         {
             EventResult.Begin();
             M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-            List<M_GItem> gitemList = M_GItem.FindEntities((Predicate<M_GItem>)((M_GItem entity) =>
+            List<M_GItem> gitemList = M_GItem.FindEntities((M_GItem entity) =>
                     {
                         return entity.f_rare.CompareTo(ItemRare.三阶) >= 0 &&
                             entity.f_rare.CompareTo(ItemRare.四阶) <= 0 &&
@@ -61,7 +61,7 @@ public class E_QiuZhu : EventClass
                             entity.f_type.Equals(ItemType.棋谱) ||
                             entity.f_type.Equals(ItemType.书法) ||
                             entity.f_type.Equals(ItemType.绘画));
-                    }));
+                    });
             for (int i = 0; i < 3; i++)
             {
                 int rand = UnityEngine.Random.Range(0, gitemList.Count);

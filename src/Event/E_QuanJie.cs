@@ -7,7 +7,7 @@ public class E_QuanJie : EventClass
     public static int GetPercent() { // 获取percent
         int per = 0;
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -23,7 +23,7 @@ public class E_QuanJie : EventClass
                                     return true;
                                 }
                     return false;
-                }));
+                });
         if (!zhuJue.f_menpai.Equals(MenPai.少林寺)
             && npcs.Count > 0
             && zhuJue.f_xiayi < 0 && ShangBing.CanAddShangBing()) // ShangBing
@@ -34,7 +34,7 @@ public class E_QuanJie : EventClass
     public override void Init() // 初始化
     {
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -50,7 +50,7 @@ public class E_QuanJie : EventClass
                                     return true;
                                 }
                     return false;
-                }));
+                });
         _Npc = npcs[UnityEngine.Random.Range(0, npcs.Count)];
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_QuanJie";

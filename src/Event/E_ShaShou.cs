@@ -7,7 +7,7 @@ public class E_ShaShou : EventClass
     public static int GetPercent() { // 获取percent
         int per = 0;
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -21,7 +21,7 @@ public class E_ShaShou : EventClass
                                 return true;
                             }
                     return false;
-                }));
+                });
         if (npcs.Count > 3 && ShangBing.CanAddShangBing())
         {
             per = 15 + UnityEngine.Mathf.RoundToInt(zhuJue.f_mingsheng * 0.6f);
@@ -32,7 +32,7 @@ public class E_ShaShou : EventClass
     public override void Init() // 初始化
     {
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -46,7 +46,7 @@ public class E_ShaShou : EventClass
                                 return true;
                             }
                     return false;
-                }));
+                });
         _Npc = npcs[UnityEngine.Random.Range(0, npcs.Count)].Duplicate(ID.create().ToString());
         _Npc.f_isteammate = false;
         _Npc.f_isescape = false;

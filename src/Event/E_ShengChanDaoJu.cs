@@ -40,7 +40,7 @@ public class E_ShengChanDaoJu : EventClass
                 rareMax = ItemRare.五阶;
                 break;
         }
-        List<M_PeiFang> pList = M_PeiFang.FindEntities((Predicate<M_PeiFang>)((M_PeiFang entity) =>
+        List<M_PeiFang> pList = M_PeiFang.FindEntities((M_PeiFang entity) =>
                 {
                     if (entity.f_chanwutype.Equals(_WuQiType)
                         || entity.f_chanwutype.Equals(ItemType.防具))
@@ -50,17 +50,17 @@ public class E_ShengChanDaoJu : EventClass
                                     return true;
                                 }
                     return false;
-                }));
+                });
         foreach (M_PeiFang peiFang in pList)
         {
             int qty = UnityEngine.Mathf.RoundToInt(peiFang.f_cailiao1qty * 0.6f);
             // M_XingNang
-            M_XingNang xingNang = M_XingNang.FindEntity((Predicate<M_XingNang>)((M_XingNang entity) =>
+            M_XingNang xingNang = M_XingNang.FindEntity((M_XingNang entity) =>
                 {
                     return entity.f_juesename.Equals("ZhuJue")
                     && entity.f_daojuname.Equals(peiFang.f_cailiao1)
                     && entity.f_qty >= qty;
-                }));
+                });
             if (xingNang != null)
             {
                 per += 15;
@@ -100,7 +100,7 @@ public class E_ShengChanDaoJu : EventClass
                 break;
         }
         ItemType wuqiType = _WuQiType;
-        List<M_PeiFang> pList = M_PeiFang.FindEntities((Predicate<M_PeiFang>)((M_PeiFang entity) =>
+        List<M_PeiFang> pList = M_PeiFang.FindEntities((M_PeiFang entity) =>
                 {
                     if (entity.f_chanwutype.Equals(wuqiType)
                         || entity.f_chanwutype.Equals(ItemType.防具))
@@ -110,18 +110,18 @@ public class E_ShengChanDaoJu : EventClass
                                     return true;
                                 }
                     return false;
-                }));
+                });
         List<M_PeiFang> viewList = new List<M_PeiFang>();
         foreach (M_PeiFang peiFang in pList)
         {
             int qty = UnityEngine.Mathf.RoundToInt(peiFang.f_cailiao1qty * 0.6f);
             // M_XingNang
-            M_XingNang xingNang = M_XingNang.FindEntity((Predicate<M_XingNang>)((M_XingNang entity) =>
+            M_XingNang xingNang = M_XingNang.FindEntity((M_XingNang entity) =>
                 {
                     return entity.f_juesename.Equals("ZhuJue")
                     && entity.f_daojuname.Equals(peiFang.f_cailiao1)
                     && entity.f_qty >= qty;
-                }));
+                });
             if (xingNang != null)
             {
                 viewList.Add(peiFang);
@@ -130,16 +130,16 @@ public class E_ShengChanDaoJu : EventClass
         _PeiFang = viewList[UnityEngine.Random.Range(0, viewList.Count)];
         _Qty = UnityEngine.Mathf.RoundToInt(_PeiFang.f_cailiao1qty * 0.6f);
         // M_XingNang
-        _XingNang = M_XingNang.FindEntity((Predicate<M_XingNang>)((M_XingNang entity) =>
+        _XingNang = M_XingNang.FindEntity((M_XingNang entity) =>
                 {
                     return entity.f_juesename.Equals("ZhuJue")
                     && entity.f_daojuname.Equals(_PeiFang.f_cailiao1)
                     && entity.f_qty >= _Qty;
-                }));
+                });
         List<M_Npc> npcList;
         if (_PeiFang.f_chanwutype.Equals(wuqiType))
         {
-            npcList = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+            npcList = M_Npc.FindEntities((M_Npc entity) =>
                     {
                         if (!entity.f_isteammate)
                             if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -149,16 +149,16 @@ public class E_ShengChanDaoJu : EventClass
                                         return true;
                                     }
                         return false;
-                    }),
+                    },
                     null,
-                    (Comparison<M_Npc>)((M_Npc x, M_Npc y) =>
+                    (M_Npc x, M_Npc y) =>
                     {//按某规则比较大小
                         return y.f_duanzao - x.f_duanzao;
-                    })); // M_Npc
+                    }); // M_Npc
         }
         else
         {
-            npcList = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+            npcList = M_Npc.FindEntities((M_Npc entity) =>
                     {
                         if (!entity.f_isteammate)
                             if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -168,22 +168,22 @@ public class E_ShengChanDaoJu : EventClass
                                         return true;
                                     }
                         return false;
-                    }),
+                    },
                     null,
-                    (Comparison<M_Npc>)((M_Npc x, M_Npc y) =>
+                    (M_Npc x, M_Npc y) =>
                     {//按某规则比较大小
                         return y.f_duanzao - x.f_duanzao;
-                    })); // M_Npc
+                    }); // M_Npc
         }
         M_Npc npc = npcList[UnityEngine.Random.Range(0, npcList.Count)];
-        M_GItem itemEntity = M_GItem.FindEntity((Predicate<M_GItem>)((M_GItem entity) =>
+        M_GItem itemEntity = M_GItem.FindEntity((M_GItem entity) =>
                 {
                     return entity.f_name.Equals(_XingNang.f_daojuname);
-                }));
-        M_GItem removeEntity = M_GItem.FindEntity((Predicate<M_GItem>)((M_GItem entity) =>
+                });
+        M_GItem removeEntity = M_GItem.FindEntity((M_GItem entity) =>
                 {
                     return entity.f_name.Equals(_PeiFang.f_chanwuname);
-                }));
+                });
         QuestDialogueInfo aInfo = new QuestDialogueInfo();
         aInfo.conversation = "Event_ShengChanDaoJu";
         aInfo.variables["chenghu"] = zhuJue.f_sex.GetChengHu();
@@ -199,20 +199,20 @@ public class E_ShengChanDaoJu : EventClass
         if (msg.message.Equals("交纳")) // 「交纳」点击
         {
             // M_GItem
-            M_GItem itemEntity = M_GItem.FindEntity((Predicate<M_GItem>)((M_GItem entity) =>
+            M_GItem itemEntity = M_GItem.FindEntity((M_GItem entity) =>
                     {
                         return entity.f_name.Equals(_XingNang.f_daojuname);
-                    }));
+                    });
             M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             int rand = UnityEngine.Random.Range(0, 100);
             if (rand < 60)
             {
                 // M_GItem
-                M_GItem removeEntity = M_GItem.FindEntity((Predicate<M_GItem>)((M_GItem entity) =>
+                M_GItem removeEntity = M_GItem.FindEntity((M_GItem entity) =>
                         {
                             return entity.f_name.Equals(_PeiFang.f_chanwuname);
-                        }));
+                        });
                 M_XingNang newEntity = _PeiFang.CreateZhuangBei();
                 newEntity.f_juesename = "ZhuJue";
                 newEntity.f_isnew = true;

@@ -19,7 +19,7 @@ public class E_ShiYao : EventClass
     {
         M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
         // M_Npc
-        List<M_Npc> npcs = M_Npc.FindEntities((Predicate<M_Npc>)((M_Npc entity) =>
+        List<M_Npc> npcs = M_Npc.FindEntities((M_Npc entity) =>
                 {
                     if (!entity.f_isteammate)
                         if (entity.f_type.Equals(JueSeType.普通) && !String.IsNullOrEmpty(entity.f_area))
@@ -29,7 +29,7 @@ public class E_ShiYao : EventClass
                                     return true;
                                 }
                     return false;
-                }));
+                });
         if (npcs.Count == 0)
         {
             isFinish = true;

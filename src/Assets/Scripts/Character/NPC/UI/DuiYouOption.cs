@@ -26,7 +26,7 @@ public class DuiYouOption : MonoBehaviour
         Instantiate(Resources.Load("Prefabs/Face/" + duiyou.f_touxiang) as GameObject, touxiangNode);
         nameLabel.text = duiyou.f_xing + duiyou.f_ming;
         _lastQinmindu = duiyou.f_qinmidu;
-        int fullXinCount = Mathf.FloorToInt((float)duiyou.f_qinmidu / 100f);
+        int fullXinCount = Mathf.FloorToInt(duiyou.f_qinmidu / 100f);
         int restQinmidu = duiyou.f_qinmidu % 100;
         for (int i = 0; i < xins.Length; i++)
         {
@@ -67,7 +67,7 @@ public class DuiYouOption : MonoBehaviour
         {
             if(_lastQinmindu != _npc.f_qinmidu)
             {
-                int fullXinCount = Mathf.FloorToInt((float)_npc.f_qinmidu / 100f);
+                int fullXinCount = Mathf.FloorToInt(_npc.f_qinmidu / 100f);
                 int restQinmidu = _npc.f_qinmidu % 100;
                 for (int i = 0; i < xins.Length; i++)
                 {
