@@ -69,7 +69,6 @@ public class E_ShaShou : EventClass
         }
         else if (msg.message.Equals("杀手战斗")) // 「杀手战斗」点击
         {
-            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             info.conversation = "Event_ShaShou";
             if (msg.boolParam) // 战胜

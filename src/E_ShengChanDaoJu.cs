@@ -203,7 +203,6 @@ public class E_ShengChanDaoJu : EventClass
                     {
                         return entity.f_name.Equals(_XingNang.f_daojuname);
                     });
-            M_ZhuJue zhuJue = M_ZhuJue.GetEntity(0);
             EventResult.Begin();
             int rand = UnityEngine.Random.Range(0, 100);
             if (rand < 60)

@@ -64,7 +64,6 @@ public class QY_QiuWu : Quest
         info.variables["quest_entrance"] = "QingYuan_QiuWu";
         info.variables["mission_step"] = 1;
         string missiontype = "";
-        string missiontarget = "";
         switch (missionTarget.f_type)
         {
             case ItemType.琴谱:
