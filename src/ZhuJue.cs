@@ -1420,6 +1420,8 @@ public class ZhuJue : MonoBehaviour
                         random = new List<int>() { 0, 2, 4, 6, 7, 8 };
                         break;
                 }
+                if (zhujue.f_menpai != MenPai.少林寺 && zhujue.f_menpai != MenPai.武当派 && zhujue.f_menpai != MenPai.丐帮 && zhujue.f_menpai != MenPai.古墓派)
+                    random.RemoveAll(index => index == 6 || index == 8);//本派专属任务只有这四派有
                 int shuliang = UnityEngine.Random.Range(2, Mathf.Min(5, random.Count + 1));
                 int num = random.Count - shuliang;
                 for (int i = 0; i < num; i++)
@@ -1482,6 +1484,18 @@ public class ZhuJue : MonoBehaviour
                             "同修共进<size=30>  [em7]120贡献[/em7]</size>",
                             "清理门户<size=30>  [em7]180贡献[/em7]</size>",
                             "诛杀淫贼<size=30>  [em7]300贡献[/em7]</size>"
+                        };
+                        break;
+                    default:
+                        renwus = new List<string>() {
+                            jiaoliu,
+                            "打杂<size=30>  [em7]20贡献[/em7]</size>",
+                            lvli,
+                            "消灭山贼<size=30>  [em7]50贡献[/em7]</size>",
+                            quanzhang,
+                            "踢馆挑战<size=30>  [em7]80贡献[/em7]</size>",
+                            "",
+                            "清理门户<size=30>  [em7]180贡献[/em7]</size>"
                         };
                         break;
                 }

@@ -89,6 +89,16 @@ public class YearTests : Fresh
         Play("call GameDialogue.NextYear2");
         Assert.Equal("NoComplete", Conversation);
         Assert.True(Zhu.f_gongxian < 100);
+
+        // a sect with no tasks of its own offers the shared ones
+        Play("set M_ZhuJue[0].f_menpai 五毒教", "set M_ZhuJue[0].f_diwei 护法");
+        for (int n = 0; n < 10; n++)
+        {
+            DialogueManager.StopConversation();
+            Play("call GameDialogue.NextYearDialogue 3");
+            Assert.Equal("MenPaiRenWu", Conversation);
+            Assert.All(Enumerable.Range(0, 4), i => Assert.DoesNotContain(DialogueLua.GetVariable("menpai_renwu_index" + i).AsInt, new[] { 6, 8 }));
+        }
     }
 
     [Fact]
