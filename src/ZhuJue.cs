@@ -1435,6 +1435,7 @@ public class ZhuJue : MonoBehaviour
                 switch (zhujue.f_menpai)
                 {
                     case MenPai.少林寺:
+                    default://其余门派只用到共同任务
                         renwus = new List<string>() {
                             jiaoliu,
                             "打杂<size=30>  [em7]20贡献[/em7]</size>",
@@ -1484,18 +1485,6 @@ public class ZhuJue : MonoBehaviour
                             "同修共进<size=30>  [em7]120贡献[/em7]</size>",
                             "清理门户<size=30>  [em7]180贡献[/em7]</size>",
                             "诛杀淫贼<size=30>  [em7]300贡献[/em7]</size>"
-                        };
-                        break;
-                    default:
-                        renwus = new List<string>() {
-                            jiaoliu,
-                            "打杂<size=30>  [em7]20贡献[/em7]</size>",
-                            lvli,
-                            "消灭山贼<size=30>  [em7]50贡献[/em7]</size>",
-                            quanzhang,
-                            "踢馆挑战<size=30>  [em7]80贡献[/em7]</size>",
-                            "",
-                            "清理门户<size=30>  [em7]180贡献[/em7]</size>"
                         };
                         break;
                 }
